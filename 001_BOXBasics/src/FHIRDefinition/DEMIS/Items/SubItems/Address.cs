@@ -1,0 +1,62 @@
+using System.ComponentModel;
+using Newtonsoft.Json;
+
+namespace BOXBasics.FHIRDefinition.DEMIS.Items.SubItems
+{
+    public class Address
+    {
+        public Address(List<Extension> extension, List<string> line, string city, string state, string postalCode, string country)
+        {
+            this.extension = extension ?? throw new ArgumentNullException(nameof(extension));
+            this.line = line ?? throw new ArgumentNullException(nameof(line));
+            this.city = city ?? throw new ArgumentNullException(nameof(city));
+            this.state = state ?? throw new ArgumentNullException(nameof(state));
+            this.postalCode = postalCode ?? throw new ArgumentNullException(nameof(postalCode));
+            this.country = country ?? throw new ArgumentNullException(nameof(country));
+        }
+        public Address(List<string> line, string city, string state, string postalCode, string country)
+        {
+            this.line = line ?? throw new ArgumentNullException(nameof(line));
+            this.city = city ?? throw new ArgumentNullException(nameof(city));
+            this.state = state ?? throw new ArgumentNullException(nameof(state));
+            this.postalCode = postalCode ?? throw new ArgumentNullException(nameof(postalCode));
+            this.country = country ?? throw new ArgumentNullException(nameof(country));
+        }
+        public Address(string city, string postalCode)
+        {
+            this.line = line;
+            this.city = city;
+            this.postalCode = postalCode;
+        }
+        public Address(List<Extension>? extension, string city, string postalCode)
+        {
+            this.extension = extension;
+            this.line = line;
+            this.city = city;
+            this.postalCode = postalCode;
+        }
+        public Address(string city, string state, string postalCode, string country)
+        {
+            this.city = city;
+            this.state = state;
+            this.postalCode = postalCode;
+            this.country = country;
+        }
+        public Address(List<Extension>? extension, string city, string state, string postalCode, string country)
+        {
+            this.extension = extension;
+            this.city = city;
+            this.state = state;
+            this.postalCode = postalCode;
+            this.country = country;
+        }
+        public List<Extension> extension { get; }
+        public List<string> line { get; }
+        public string city { get; }
+        [DefaultValue("")]
+        [JsonProperty(DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
+        public string state { get; }
+        public string postalCode { get; }
+        public string country { get; }
+    }
+}

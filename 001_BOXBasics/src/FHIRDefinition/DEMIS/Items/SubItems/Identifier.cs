@@ -1,0 +1,14 @@
+namespace BOXBasics.FHIRDefinition.DEMIS.Items.SubItems
+{
+    public class Identifier
+    {
+        public Identifier(string system, string value)
+        {
+            this.system = system ?? throw new ArgumentNullException(nameof(system));
+            this.value = value ?? throw new ArgumentNullException(nameof(value));
+        }
+
+        public string system { get; }
+        public string value { get; }
+    }
+}

@@ -1,0 +1,17 @@
+using BOXBasics.ConversionDefinition.Conversion_datadetail;
+
+namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt.UserFunctions
+{
+    internal class Numeric : IUserFunction
+    {
+        public string Execute(string hstri, RowState state, string contentItem, ConversionLDT_snglData rowConversion)
+        {
+            if (!long.TryParse(hstri.Replace(".", "").Replace(",", ""), out long _))
+            {
+                hstri = "";
+            }
+            return hstri;
+        }
+    }
+
+}

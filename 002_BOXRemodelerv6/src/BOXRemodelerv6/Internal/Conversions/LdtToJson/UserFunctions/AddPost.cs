@@ -1,0 +1,13 @@
+using System;
+
+namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
+{
+    internal class AddPost : AddBase
+    {
+        public override string ChangeState(Func<string, object> getContentCallback)
+        {
+            var existingData = getContentCallback.Invoke(JsonPath);
+            return (string)existingData + Delimiter + TextToAdd;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
+{
+    internal class ChkDecSep : IUserFunction
+    {
+        public object Execute(string input, string functParam, ref bool ignoreResult)
+        {
+            return input.Replace(",", ".");
+        }
+    }
+}
