@@ -721,7 +721,7 @@ namespace BOXBasics.JSONContent
                 { "JSON_patient", jCont.full_maindetail?.main_patient },
                 { "JSON_samples", jSample },
                 { "JSON_snglecontent", jSngl },
-                { "JSON_singlcont", jSngl },
+                { "JSON_singlecont", jSngl },
                 { "JSON_accounting", jAcc },
                 { "full_maindetail", jCont.full_maindetail },
                 { "main_customer", jCont.full_maindetail?.main_customer },
@@ -801,6 +801,8 @@ namespace BOXBasics.JSONContent
                     fields[0] = "JSON_samples";
                     break;
                 case "full_singlecont":
+                case "full_snglecontent":
+                case "JSON_singlecont":
                     fields[0] = "JSON_snglcontent";
                     break;
                 case "full_accounting":

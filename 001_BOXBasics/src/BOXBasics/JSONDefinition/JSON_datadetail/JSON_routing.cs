@@ -1,5 +1,5 @@
 using System;
-using static BOXBasics.JSONDefinition.JSON_datadetail.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 
 namespace BOXBasics.JSONDefinition.JSON_datadetail
 {

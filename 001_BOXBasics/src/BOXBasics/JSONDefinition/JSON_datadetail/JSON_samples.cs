@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using static BOXBasics.JSONDefinition.JSON_datadetail.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 
 namespace BOXBasics.JSONDefinition.JSON_datadetail
 {

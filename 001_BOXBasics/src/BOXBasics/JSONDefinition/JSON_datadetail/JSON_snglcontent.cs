@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using static BOXBasics.JSONDefinition.JSON_datadetail.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using System;
 
 namespace BOXBasics.JSONDefinition.JSON_datadetail
