@@ -23,7 +23,16 @@ namespace BOXBasics.JSONDefinition
             BG,
             customer,
             unknown,
-            mixed
+            mixed,
+            other,
+            cash,
+            lateralDebit,
+            externalStation,
+            externalLab,
+            sap,
+            selfPayer,
+            ownAccount,
+            nonMedical
         }
         //restl. Parameterbeschreibung sind in Klasse
         public enum jobLabType
@@ -33,7 +42,8 @@ namespace BOXBasics.JSONDefinition
             Cytology,
             Pathology,
             Hygiene,
-            NonMedical
+            NonMedical,
+            Forensics
         }
         //restl. Parameterbeschreibung sind in Klasse
         public enum jobStatus
@@ -56,7 +66,8 @@ namespace BOXBasics.JSONDefinition
             partiallyDone = 'T', //-> Code 84
             done = 'F', //-> Code 70
             reported = 'B', //-> Code 66
-            billed = 'R' //-> Code 82
+            billed = 'R', //-> Code 82
+            received
         }
         //restl. Parameterbeschreibung sind in Klasse
         public enum nonMedicalType
@@ -65,7 +76,8 @@ namespace BOXBasics.JSONDefinition
             waters,
             swab,
             waistwater,
-            solidStates
+            solidStates,
+            others
         }
         //restl. Parameterbeschreibung sind in Klasse
         public enum parameterStatus
@@ -109,7 +121,8 @@ namespace BOXBasics.JSONDefinition
             GWDIGITAL,
             DIGITALHOLD,
             NOTIFICATION,
-            KIM
+            KIM,
+            HANDSHAKE
         }
         //restl. Parameterbeschreibung sind in Klasse
         public enum sampleStatus

@@ -1,4 +1,3 @@
-using BOXRemodeler.Classes;
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel.DataAnnotations;

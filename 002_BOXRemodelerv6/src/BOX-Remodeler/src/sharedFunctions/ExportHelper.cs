@@ -1,6 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using BOXBasics.JSONDefinition.JSON_datadetail;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using Microsoft.Extensions.Logging;
 
 namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions;
@@ -19,7 +19,7 @@ internal class ExportHelper
     /// <returns></returns>
     public static bool ParameterMayBeProcessed(JSON_snglcontent jCont, JSON_fulldata jFull, List<Guid> sublabs, ILogger? logger = null)
     {
-        if (jFull.full_maindetail?.main_AccType != jobAccountingType.ForeignLab)
+        if (jFull.full_maindetail?.main_AccType != jobAccountingType.mixed)
         {
             return true;
         }

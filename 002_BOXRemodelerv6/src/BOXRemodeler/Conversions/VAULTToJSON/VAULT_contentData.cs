@@ -1,10 +1,8 @@
 using System.ComponentModel.DataAnnotations;
 using System;
-using static BOXBasics.Helper.SerializeData;
 using BOXRemodeler.Conversions;
 using TimeZoneConverter;
 using Newtonsoft.Json;
-using static BOXBasics.Helper.ConvertData;
 using BOXRemodeler.Conversions.VAULTToJSON;
 
 namespace BOXRemodeler.Conversions.VAULTToJSON;

@@ -1,7 +1,6 @@
 using System.Text;
 using System.Collections;
 using System.ComponentModel.DataAnnotations;
-using HL7.Dotnetcore;
 using Jint;
 using Jint.Native;
 using BOXRemodelerv6.Internal.Conversions.JsonToLdt.Helper;
@@ -11,7 +10,7 @@ using BOXRemodelerv6.Internal.Conversions.SharedFunctions;
 using BOXBasics.ConversionDefinition.Conversion_datadetail;
 using BOXBasics.JSONContent;
 using BOXBasics.JSONDefinition.JSON_datadetail;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using BOXBasics.SubLabs;
 using GraphQL;
 using Newtonsoft.Json;
@@ -52,7 +51,7 @@ internal class JsonToLdtConverter
         List<Guid>? mixedJobSubLabs = null;
 
         // check for mixed jobs
-        if (jFull.full_maindetail?.main_AccType == jobAccountingType.MixedJob)
+        if (jFull.full_maindetail?.main_AccType == jobAccountingType.mixed)
         {
             // Use defined sub labs or default to all from profile
             var sublabs = convScheme.subLabs is {Count: > 0}
@@ -162,7 +161,7 @@ internal class JsonToLdtConverter
         _isMibiJob = false;
         try
         {
-            _isMibiJob = jFull.full_maindetail.main_LabType == jobLabType.MICROBIOLOGY;
+            _isMibiJob = jFull.full_maindetail.main_LabType == jobLabType.Microbiology;
         }
         catch
         {
@@ -719,7 +718,7 @@ internal class JsonToLdtConverter
             case "GESAMTLAENG":
                 return "00000000";
             case "LDT":
-                if (jCont.full_maindetail.main_LabType == jobLabType.MICROBIOLOGY)
+                if (jCont.full_maindetail.main_LabType == jobLabType.Microbiology)
                 {
                     // Mibi
                     return "8203";
@@ -727,15 +726,15 @@ internal class JsonToLdtConverter
 
                 switch (jCont.full_maindetail.main_AccType)
                 {
-                    case jobAccountingType.ContractAccounts:
-                    case jobAccountingType.ContractAccountsContract:
-                    case jobAccountingType.ContractAccountsRoutine:
+                    case jobAccountingType.GKVLG:
+                    case jobAccountingType.PKVLG:
+                    case jobAccountingType.GKVLGpraev:
                         return "8202";
                     default:
                         return "8201";
                 }
             case "LDT2SATZ":
-                if (jCont.full_maindetail.main_LabType == jobLabType.MICROBIOLOGY)
+                if (jCont.full_maindetail.main_LabType == jobLabType.Microbiology)
                 {
                     // Mibi
                     return "8203";
@@ -743,9 +742,9 @@ internal class JsonToLdtConverter
 
                 switch (jCont.full_maindetail.main_AccType)
                 {
-                    case jobAccountingType.ContractAccounts:
-                    case jobAccountingType.ContractAccountsContract:
-                    case jobAccountingType.ContractAccountsRoutine:
+                    case jobAccountingType.GKVLG:
+                    case jobAccountingType.PKVLG:
+                    case jobAccountingType.GKVLGpraev:
                         return "8202";
                     default:
                         return "8201";
@@ -786,7 +785,7 @@ internal class JsonToLdtConverter
                     scont_krzl8434 = item.scont_origin.scontOrigin_originShortAlt,
                     scont_clrName = item.scont_origin.scontOrigin_originName,
                     scont_prbindx = item.scont_prbindx,
-                    scont_status = _isLdt3Export ? parameterStatus.TechnicalRuleViolation : parameterStatus.Open,
+                    scont_status = parameterStatus.originLine,
                     scont_result = _isLdt3Export ? "!!IGNORERESULT!!" : "",
                     scont_reflow = "",
                     scont_refhigh = "",

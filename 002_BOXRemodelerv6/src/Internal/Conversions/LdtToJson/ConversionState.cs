@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using BOXBasics.JSONContent;
 using BOXBasics.JSONDefinition;
 using BOXBasics.JSONDefinition.JSON_datadetail;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using BOXRemodelerv6.Internal.Conversions.SharedFunctions;
 using GraphQL;
 using Newtonsoft.Json;
@@ -151,7 +151,7 @@ internal class ConversionState
                             {
                                 _jSingleContent.scont_result = "";
                                 _jSingleContent.scont_resultClr = "";
-                                _jSingleContent.scont_status = parameterStatus.aufBefund;
+                                _jSingleContent.scont_status = parameterStatus.reported;
                             }
 
                             _jSingleContents.Add(_jSingleContent);
@@ -272,7 +272,7 @@ internal class ConversionState
         {
             prot_inSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt"),
             prot_outSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt"),
-            prot_type = protocolTypes.change,
+            prot_type = protocolTypes.INPUT,
             prot_time = DateTime.Now,
             prot_info = "LDT To JSON " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version
         };
@@ -526,7 +526,7 @@ internal class ConversionState
                         {
                             _jSingleContent.scont_result = "";
                             _jSingleContent.scont_resultClr = "";
-                            _jSingleContent.scont_status = parameterStatus.aufBefund;
+                            _jSingleContent.scont_status = parameterStatus.reported;
                         }
                         _jSingleContents.Add(_jSingleContent);
                     }
@@ -632,7 +632,7 @@ internal class ConversionState
                                         {
                                             prot_inSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt"),
                                             prot_outSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt"),
-                                            prot_type = protocolTypes.change,
+                                            prot_type = protocolTypes.INPUT,
                                             prot_time = DateTime.Now,
                                             prot_info = "Die Elektrophoresekurve konnte aufgrund fehlerhafter Eingangsdaten nicht erzeugt werden."
                                         });
@@ -848,10 +848,10 @@ internal class ConversionState
                     {
                         _jMaindetail.main_UrgencyStatus = setContent switch
                         {
-                            "eilig" => urgencyStatus.eilig,
-                            "notfall" => urgencyStatus.notfall,
+                            "eilig" => urgencyStatus.urgent,
+                            "notfall" => urgencyStatus.emergency,
                             _ =>
-                                urgencyStatus.normal // This is also the case for setContent = urgencyStatus.normal.ToString() !!
+                                urgencyStatus.regular // This is also the case for setContent = urgencyStatus.regular.ToString() !!
                         };
                     }
 
@@ -891,19 +891,19 @@ internal class ConversionState
                         {
                             _jMaindetail.main_jobStatus = (string)setContent switch
                             {
-                                "2" => jobStatus.end,
-                                _ => jobStatus.partial
+                                "2" => jobStatus.fullReport,
+                                _ => jobStatus.partialReport
                             };
                         }
                         else
                         {
                             _jMaindetail.main_jobStatus = (string)setContent switch
                             {
-                                "E" => jobStatus.end,
-                                "K" => jobStatus.correction,
-                                "N" => jobStatus.correction,
-                                "V" => jobStatus.partial,
-                                _ => jobStatus.partial
+                                "E" => jobStatus.fullReport,
+                                "K" => jobStatus.revisedReport,
+                                "N" => jobStatus.revisedReport,
+                                "V" => jobStatus.partialReport,
+                                _ => jobStatus.partialReport
                             };
                         }
                     }
@@ -912,13 +912,13 @@ internal class ConversionState
 
                     switch (_jMaindetail.main_jobStatus)
                     {
-                        case jobStatus.partial:
+                        case jobStatus.partialReport:
                             _jMaindetail.main_jobStatustext = "Teilbefund";
                             break;
-                        case jobStatus.correction:
+                        case jobStatus.revisedReport:
                             _jMaindetail.main_jobStatustext = "Korrekturbefund";
                             break;
-                        case jobStatus.end:
+                        case jobStatus.fullReport:
                             _jMaindetail.main_jobStatustext = "Endbefund";
                             break;
                     }
@@ -935,13 +935,13 @@ internal class ConversionState
                     {
                         _jMaindetail.main_AccType = (string)setContent switch
                         {
-                            "1" => jobAccountingType.standard,
-                            "2" => jobAccountingType.supplement,
-                            "3" => jobAccountingType.partial,
-                            "4" => jobAccountingType.partialAuthorized,
-                            "6" => jobAccountingType.fundraising,
-                            "9" => jobAccountingType.planned,
-                            "10" => jobAccountingType.paiagreement,
+                            "1" => jobAccountingType.GKVFA,
+                            "2" => jobAccountingType.GKVLG,
+                            "3" => jobAccountingType.PKVFA,
+                            "4" => jobAccountingType.PKVLG,
+                            "6" => jobAccountingType.IgeL,
+                            "9" => jobAccountingType.GKVLGpraev,
+                            "10" => jobAccountingType.Test,
                             _ => jobAccountingType.unknown,
                         };
 
@@ -951,14 +951,14 @@ internal class ConversionState
                     {
                         _jMaindetail.main_AccType = (string)setContent switch
                         {
-                            "K" => jobAccountingType.standard,
-                            "P" => jobAccountingType.partial,
+                            "K" => jobAccountingType.GKVFA,
+                            "P" => jobAccountingType.PKVFA,
                             "S" => jobAccountingType.unknown,
                             "E" => jobAccountingType.unknown,
-                            "I" => jobAccountingType.fundraising,
-                            "X" => jobAccountingType.otherPayer,
+                            "I" => jobAccountingType.IgeL,
+                            "X" => jobAccountingType.Test,
                             "O" => jobAccountingType.other,
-                            _ => jobAccountingType.undefined
+                            _ => jobAccountingType.unknown
                         };
 
                         _jMaindetail.main_AccTypeString = (string)setContent;
@@ -1066,7 +1066,7 @@ internal class ConversionState
     {
         try
         {
-            _jPatient ??= new JSON_patient { pat_sex = sexEnum.t };
+            _jPatient ??= new JSON_patient { pat_sex = sexEnum.U };
 
             switch (jSONField)
             {
@@ -1116,15 +1116,15 @@ internal class ConversionState
                 case "pat_sex":
                     _jPatient.pat_sex = ((string)setContent).ToUpper() switch
                     {
-                        "W" => sexEnum.w,
-                        "2" => sexEnum.w,
-                        "M" => sexEnum.m,
-                        "1" => sexEnum.m,
-                        "U" => sexEnum.t,
-                        "0" => sexEnum.t,
-                        "X" => sexEnum.x,
-                        "D" => sexEnum.d,
-                        _ => sexEnum.t
+                        "W" => sexEnum.W,
+                        "2" => sexEnum.W,
+                        "M" => sexEnum.M,
+                        "1" => sexEnum.M,
+                        "U" => sexEnum.U,
+                        "0" => sexEnum.U,
+                        "X" => sexEnum.X,
+                        "D" => sexEnum.D,
+                        _ => sexEnum.U
                     };
                     break;
                 case "pat_street":
@@ -1346,12 +1346,12 @@ internal class ConversionState
                     {
                         _jSingleContent.scont_status = (string)setContent switch
                         {
-                            "06" => parameterStatus.aufBefund,
-                            "07" => parameterStatus.aufBefund,
-                            "08" => parameterStatus.nichtDurchgefuehrt,
-                            "12" => parameterStatus.storniert,
-                            "02" => parameterStatus.folgt,
-                            _ => parameterStatus.folgt
+                            "06" => parameterStatus.reported,
+                            "07" => parameterStatus.reported,
+                            "08" => parameterStatus.changed,
+                            "12" => parameterStatus.canceled,
+                            "02" => parameterStatus.unreported,
+                            _ => parameterStatus.unreported
                         };
                     }
                     else
@@ -1359,10 +1359,10 @@ internal class ConversionState
                         _jSingleContent.scont_status =
                             setContent switch
                             {
-                                "storniert" => parameterStatus.storniert,
-                                "inaktiv" => parameterStatus.inaktiv,
-                                "folgt" => parameterStatus.folgt,
-                                "aufBefund" => parameterStatus.aufBefund,
+                                "storniert" => parameterStatus.canceled,
+                                "inaktiv" => parameterStatus.hidden,
+                                "folgt" => parameterStatus.unreported,
+                                "aufBefund" => parameterStatus.reported,
                                 _ => _jSingleContent.scont_status
                             };
                     }
@@ -1386,7 +1386,7 @@ internal class ConversionState
                 case "scont_result":
                     _jSingleContent.scont_result = (string)setContent;
                     _jSingleContent.scont_resultClr = (string)setContent;
-                    _jSingleContent.scont_status = parameterStatus.aufBefund;
+                    _jSingleContent.scont_status = parameterStatus.reported;
                     break;
                 case "scont_text":
                     _jSingleContent.scont_text = (_jSingleContent.scont_text == null ? string.Empty : _jSingleContent.scont_text + Environment.NewLine) + (string)setContent;

@@ -1,8 +1,7 @@
-using BOXBasics.FixedContentClasses;
 using BOXBasics.JSONContent;
 using BOXBasics.JSONDefinition;
 using BOXBasics.JSONDefinition.JSON_datadetail;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using BOXRemodelerv6.Internal.Conversions.SharedFunctions;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Logging;
@@ -93,7 +92,7 @@ internal class VaultToJsonConverter
         }
 
         prot.prot_outSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt");
-        prot.prot_type = protocolTypes.INFO;
+        prot.prot_type = protocolTypes.INPUT;
         prot.prot_time = DateTime.Now;
         var VersionBOXRemodelerVAULTJSON = Assembly.GetExecutingAssembly().GetName().Version;
         if (VersionBOXRemodelerVAULTJSON != null)
@@ -131,7 +130,7 @@ internal class VaultToJsonConverter
                         }
                         else
                         {
-                            newroute.route_type = routingTypes.NONE;
+                            newroute.route_type = routingTypes.DIGITAL;
                             newroute.route_subtype = item.BefSubArt;
                         }
 
@@ -161,7 +160,7 @@ internal class VaultToJsonConverter
                         break;
 
                     case "GWDIGITAL":
-                        newroute.route_type = routingTypes.BOXGWDIGITAL;
+                        newroute.route_type = routingTypes.GWDIGITAL;
                         newroute.route_subtype = item.BefSubArt;
                         routeOK = true;
                         break;
@@ -179,7 +178,7 @@ internal class VaultToJsonConverter
 
                 prot = new JSON_protocol();
                 prot.prot_outSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt");
-                prot.prot_type = protocolTypes.INFO;
+                prot.prot_type = protocolTypes.INPUT;
                 prot.prot_time = DateTime.Now;
                 prot.prot_info = "VAULT Routing " + item.BefArt + " " + item.BefSubArt;
 
@@ -235,7 +234,7 @@ internal class VaultToJsonConverter
         {
             if (parkedReport.BefState == "T")
             {
-                mainDetail.main_jobStatus = jobStatus.PARTIAL;
+                mainDetail.main_jobStatus = jobStatus.partialReport;
                 mainDetail.main_jobStatustext = "Teilbefund";
                 jCont.SetHeadData(mainDetail);
             }
@@ -269,7 +268,7 @@ internal class VaultToJsonConverter
         HandleReportPart(samplesFull, samplesFull, combinedSamples, combinedParam, mainDetail, jCont, auftragsId);
         mainDetail.main_AuftragsID = auftragsId;
         jCont.SetHeadData(mainDetail);
-        if (mainDetail.main_jobStatus == jobStatus.PARTIAL)
+        if (mainDetail.main_jobStatus == jobStatus.partialReport)
         {
             jCont.SetAccData(null);
         }
@@ -314,11 +313,11 @@ internal class VaultToJsonConverter
             foreach (var item in contentList)
             {
                 item.scont_text = "folgt";
-                item.scont_status = parameterStatus.NOTDONE; ;
+                item.scont_status = parameterStatus.unreported; ;
                 newParamList.Add(item);
             }
 
-            mainDetail.main_jobStatus = jobStatus.PARTIAL;
+            mainDetail.main_jobStatus = jobStatus.partialReport;
             mainDetail.main_jobStatustext = "Teilbefund";
             jCont.SetHeadData(mainDetail);
 
@@ -385,17 +384,17 @@ internal class VaultToJsonConverter
 
             mainDetail.main_AccType = item.AufArt switch
             {
-                "K" => jobAccountingType.CASH,
-                "V" => jobAccountingType.PRIVATE_INDIVIDUAL,
-                "P" => jobAccountingType.GKV,
-                "L" => jobAccountingType.LATERAL_DEBIT,
-                "I" => jobAccountingType.SPECIAL_GKV,
-                "H" => jobAccountingType.EXTERNAL_STATION,
-                "M" => jobAccountingType.EXTERNAL_LAB,
-                "S" => jobAccountingType.SAP,
-                "X" => jobAccountingType.SELFPAYER,
-                "O" => jobAccountingType.OWN_ACCOUNT,
-                _ => jobAccountingType.UNKNOWN
+                "K" => jobAccountingType.cash,
+                "V" => jobAccountingType.PKVFA,
+                "P" => jobAccountingType.GKVFA,
+                "L" => jobAccountingType.lateralDebit,
+                "I" => jobAccountingType.Selektiv,
+                "H" => jobAccountingType.externalStation,
+                "M" => jobAccountingType.externalLab,
+                "S" => jobAccountingType.sap,
+                "X" => jobAccountingType.selfPayer,
+                "O" => jobAccountingType.ownAccount,
+                _ => jobAccountingType.unknown
             };
 
 
@@ -403,7 +402,7 @@ internal class VaultToJsonConverter
             {
                 mainDetail.main_LabType = item.LabArt switch
                 {
-                    "BS" => jobLabType.Clinical,
+                    "BS" => jobLabType.ClinicalLaboratory,
                     "MI" => jobLabType.Microbiology,
                     "FO" => jobLabType.Forensics,
                     _ => mainDetail.main_LabType,
@@ -424,35 +423,35 @@ internal class VaultToJsonConverter
             mainDetail.main_reportingPeople = item.BefVerantwortlich;
             if (item.Eilig)
             {
-                mainDetail.main_UrgencyStatus = urgencyStatus.URGENT;
+                mainDetail.main_UrgencyStatus = urgencyStatus.urgent;
             }
             else if (item.Notfall)
             {
-                mainDetail.main_UrgencyStatus = urgencyStatus.EMERGENCY;
+                mainDetail.main_UrgencyStatus = urgencyStatus.emergency;
             }
             else
             {
-                mainDetail.main_UrgencyStatus = urgencyStatus.NONE;
+                mainDetail.main_UrgencyStatus = urgencyStatus.regular;
             };
 
             switch (befTyp == "" ? item.BefTyp : befTyp)
             {
                 case "E":
-                    mainDetail.main_jobStatus = jobStatus.FINAL;
+                    mainDetail.main_jobStatus = jobStatus.fullReport;
                     mainDetail.main_jobStatustext = "Endbefund";
                     isEndBef = true;
                     break;
                 case "T":
-                    mainDetail.main_jobStatus = jobStatus.PARTIAL;
+                    mainDetail.main_jobStatus = jobStatus.partialReport;
                     mainDetail.main_jobStatustext = "Teilbefund";
                     break;
                 case "N":
-                    mainDetail.main_jobStatus = jobStatus.FOLLOWUP;
+                    mainDetail.main_jobStatus = jobStatus.revisedReport;
                     mainDetail.main_jobStatustext = "Nachtragsbefund";
                     isEndBef = true;
                     break;
                 default:
-                    mainDetail.main_jobStatus = jobStatus.NONE;
+                    mainDetail.main_jobStatus = jobStatus.emptyReport;
                     mainDetail.main_jobStatustext = "";
                     break;
             }
@@ -625,19 +624,19 @@ internal class VaultToJsonConverter
                 };
                 if (item.storniert == true)
                 {
-                    sample.scont_status = parameterStatus.CANCELED;
+                    sample.scont_status = parameterStatus.canceled;
                 }
                 else if (item.isDone == true)
                 {
-                    sample.scont_status = parameterStatus.COMPLETED;
+                    sample.scont_status = parameterStatus.reported;
                 }
                 else if (item.isDone == false)
                 {
-                    sample.scont_status = parameterStatus.NOTDONE;
+                    sample.scont_status = parameterStatus.unreported;
                 }
                 else if (item.Aktiv == false)
                 {
-                    sample.scont_status = parameterStatus.INACTIVE;
+                    sample.scont_status = parameterStatus.hidden;
                 }
 
                 sample.scont_text = item.USText;

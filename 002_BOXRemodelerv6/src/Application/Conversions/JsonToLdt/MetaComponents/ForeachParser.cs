@@ -252,7 +252,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt.MetaComponents
             // collect the correct pathogens
             var packedPathogens = JCont?.full_pathogens;
             if (JSngl != null)
-                packedPathogens = packedPathogens?.Where(p => p.patho_sampleID == JSngl.scont_prbnr);
+                packedPathogens = packedPathogens?.Where(p => p.patho_sampleID == JSngl.scont_prbnr).ToList();
                 
             // pack full antibionames
             return packedPathogens?.SelectMany(p => p.patho_antibiotics ?? new List<JSON_antibiotics>()).Select(a => a.antibio_name).Distinct().ToList();

@@ -52,11 +52,11 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
         {
             return jobStatus switch
             {
-                JSON_enums.jobStatus.aborted => "E",
-                JSON_enums.jobStatus.inProcess => "T",
-                JSON_enums.jobStatus.valid => "V",
-                JSON_enums.jobStatus.finalized => "A",
-                JSON_enums.jobStatus.initial => "N",
+                JSON_enums.jobStatus.fullReport => "E",
+                JSON_enums.jobStatus.partialReport => "T",
+                JSON_enums.jobStatus.preliminaryReport => "V",
+                JSON_enums.jobStatus.specialReport => "A",
+                JSON_enums.jobStatus.revisedReport => "N",
                 _ => throw new InvalidOperationException(),
             };
         }
@@ -68,8 +68,8 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
         {
             return parameterStatus switch
             {
-                JSON_enums.parameterStatus.negative => "K",
-                JSON_enums.parameterStatus.notRelevant => "F",
+                JSON_enums.parameterStatus.changed => "K",
+                JSON_enums.parameterStatus.unreported => "F",
                 _ => string.Empty,
             };
         }
@@ -107,7 +107,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
         }
         private static string GetPayrollCategory(JSON_enums.jobAccountingType accountingType)
         {
-            return accountingType == JSON_enums.jobAccountingType.workPlace ? "K" : "nicht gesetzt";
+            return accountingType == JSON_enums.jobAccountingType.GKVFA ? "K" : "nicht gesetzt";
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BOXBasics.Enum;
 using BOXBasics.JSONDefinition;
 
 namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
@@ -149,30 +148,30 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
 
             if (!string.IsNullOrEmpty(singleContent.scont_text) && string.IsNullOrEmpty(singleContent.scont_result))
             {
-                if (mainDetail.main_LabType == JSON_enums.jobLabType.microbiology)  //should be handled afterwards
+                if (mainDetail.main_LabType == JSON_enums.jobLabType.Microbiology)  //should be handled afterwards
                 {
                     singleContent.scont_resultLong = "";
                     singleContent.scont_resultClr = "";
-                    singleContent.scont_status = JSON_enums.parameterStatus.normal;
+                    singleContent.scont_status = JSON_enums.parameterStatus.reported;
                 }
                 else if (setResultOnText == null || setResultText == null) //only handle content_text if result is empty
                 {
                     singleContent.scont_resultLong = singleContent.scont_text.Replace("\r\n", "\n").Split("\n")[0];
                     singleContent.scont_resultClr = singleContent.scont_resultLong;
-                    singleContent.scont_status = JSON_enums.parameterStatus.normal;
+                    singleContent.scont_status = JSON_enums.parameterStatus.reported;
                     singleContent.scont_text = singleContent.scont_resultLong == singleContent.scont_text ? "" : singleContent.scont_text[(singleContent.scont_resultLong.Length + 1)..];
                 }
                 else if (singleContent.scont_text.Replace("\r\n", "\n").Split("\n")[0].Length >= (int)setResultOnText)
                 {
                     singleContent.scont_resultLong = setResultText;
                     singleContent.scont_resultClr = setResultText;
-                    singleContent.scont_status = JSON_enums.parameterStatus.normal;
+                    singleContent.scont_status = JSON_enums.parameterStatus.reported;
                 }
                 else
                 {
                     singleContent.scont_resultLong = singleContent.scont_text.Replace("\r\n", "\n").Split("\n")[0];
                     singleContent.scont_resultClr = singleContent.scont_resultLong;
-                    singleContent.scont_status = JSON_enums.parameterStatus.normal;
+                    singleContent.scont_status = JSON_enums.parameterStatus.reported;
                     singleContent.scont_text = singleContent.scont_resultLong == singleContent.scont_text ? "" : singleContent.scont_text[(singleContent.scont_resultLong.Length + 1)..];
                 }
             }
@@ -190,7 +189,7 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
                 {
                     singleContent.scont_result = "";
                     singleContent.scont_resultClr = "";
-                    singleContent.scont_status = JSON_enums.parameterStatus.normal;
+                    singleContent.scont_status = JSON_enums.parameterStatus.reported;
                 }
             }
 

@@ -57,7 +57,7 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
 
         #region methods
 
-        internal string? GetLdtRow(bool withClrf)
+        internal string? GetLdtRow(bool withClrf = true)
         {
             if (string.IsNullOrEmpty(LdtContent)) { return null; }
 

@@ -7,7 +7,7 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
     {
         #region Methods
 
-        internal static string? ExtractValue(string input, string pattern)
+        internal static string? ExtractValue(this string input, string pattern)
         {
             bool globSearch = pattern.StartsWith(@"\g");
             if (globSearch)

@@ -158,7 +158,7 @@ internal class VaultNonmedicalDbContext : DbContext
         modelBuilder.Entity<VaultNonmedicalPrbData>().Property(b => b.Hinweis).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalPrbData>().Property(b => b.ProbNehmer).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalPrbData>().Property(b => b.ProbNehmTechnik).HasDefaultValue("");
-        modelBuilder.Entity<VaultNonmedicalPrbData>().Property(b => b.ProbNehmTechDRADEREN).HasDefaultValue("");
+        modelBuilder.Entity<VaultNonmedicalPrbData>().Property(b => b.ProbNehmTechSEBAM).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalPrbData>().Property(b => b.ProbenZusatz).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalPrbData>().Property(b => b.ProbNahmeDat).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalPrbData>().Property(b => b.ProbNahmeDatKurz).HasDefaultValue("");
@@ -220,7 +220,7 @@ internal class VaultNonmedicalDbContext : DbContext
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.Hinweis).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.ProbNehmer).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.ProbNehmTechnik).HasDefaultValue("");
-        modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.ProbNehmTechDRADEREN).HasDefaultValue("");
+        modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.ProbNehmTechSEBAM).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.ProbenZusatz).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.ProbNahme).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.ProbNahmeDat).HasDefaultValue("");
@@ -231,7 +231,7 @@ internal class VaultNonmedicalDbContext : DbContext
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.USText).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.GesHeader).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.NormTextL).HasDefaultValue("");
-        modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.VorbehDRADEREN).HasDefaultValue("");
+        modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.VorbehSEBAM).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.BG).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.VerArbFaktor).HasDefaultValue("");
         modelBuilder.Entity<VaultNonmedicalContentData>().Property(b => b.GrenzWertOriginal).HasDefaultValue("");

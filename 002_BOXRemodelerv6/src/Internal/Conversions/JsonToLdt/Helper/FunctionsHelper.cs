@@ -1,5 +1,5 @@
 using BOXBasics.JSONDefinition.JSON_datadetail;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using BOXRemodelerv6.Internal.Conversions.JsonToLdt.MetaComponents;
 
 namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt.Helper;
@@ -35,19 +35,19 @@ internal static class FunctionsHelper
         => isLdt3
             ? jobStatus switch
             {
-                jobStatus.Verified => "2",
-                jobStatus.Completed => "2",
-                jobStatus.Outsourced => "2",
+                jobStatus.specialReport => "2",
+                jobStatus.revisedReport => "2",
+                jobStatus.fullReport => "2",
                 _ => "1"
             }
             : jobStatus switch 
             {
-                jobStatus.Outsourced => "E",
-                jobStatus.Partial => "T",
-                jobStatus.Created => "V",
-                jobStatus.Archived => "V",
-                jobStatus.Verified => "A",
-                jobStatus.Completed => "N",
+                jobStatus.fullReport => "E",
+                jobStatus.partialReport => "T",
+                jobStatus.preliminaryReport => "V",
+                jobStatus.cancelled => "V",
+                jobStatus.specialReport => "A",
+                jobStatus.revisedReport => "N",
                 _ => throw new InvalidOperationException()
             };
 
@@ -81,8 +81,8 @@ internal static class FunctionsHelper
         {
             "NUM" => gender switch
             {
-                sexEnum.female => "1",
-                sexEnum.male => "2",
+                sexEnum.W => "1",
+                sexEnum.M => "2",
                 _ => "0"
             },
             _ => gender.ToString().ToUpper()
@@ -92,15 +92,14 @@ internal static class FunctionsHelper
     {
         var rval = parameterStatus switch
         {
-            parameterStatus.Done => "06",
-            parameterStatus.Rejected => "12",
-            parameterStatus.LabMed => "08",
-            parameterStatus.Canceled => "12",
-            parameterStatus.OK => "02",
-            parameterStatus.NotSelected => "01",
+            parameterStatus.reported => "06",
+            parameterStatus.canceled => "12",
+            parameterStatus.changed => "08",
+            parameterStatus.unreported => "02",
+            parameterStatus.hidden => "01",
             _ => "01",
         };
-        if (parameterStatus == parameterStatus.Done &&
+        if (parameterStatus == parameterStatus.reported &&
             string.IsNullOrEmpty(jSngl.scont_result) &&
             string.IsNullOrEmpty(jSngl.scont_resultClr) &&
             string.IsNullOrEmpty(jSngl.scont_resultLong) &&
@@ -115,34 +114,34 @@ internal static class FunctionsHelper
     private static string GetTestStatusLdt2(parameterStatus parameterStatus)
         => parameterStatus switch 
         {
-            parameterStatus.LabMed => "K",
-            parameterStatus.OK => "F",
+            parameterStatus.changed => "K",
+            parameterStatus.unreported => "F",
             _ => string.Empty
         };
 
     private static string GetScaleOfFees(jobAccountingType accountingType)
         => accountingType switch
         {
-            jobAccountingType.Laboratory or jobAccountingType.EL or
-                jobAccountingType.EL_Non_Payment or jobAccountingType.EL_Regular =>
+            jobAccountingType.GKVFA or jobAccountingType.GKVLG or
+                jobAccountingType.GKVLGpraev or jobAccountingType.Test =>
                 "1",
-            jobAccountingType.BGAPrimary or jobAccountingType.BGASecondary or 
-                jobAccountingType.BahnPauschale or jobAccountingType.BahnBG => "3",
-            jobAccountingType.BahnGebuundo => "4",
+            jobAccountingType.PKVFA or jobAccountingType.PKVLG or 
+                jobAccountingType.IgeL or jobAccountingType.BG => "3",
+            jobAccountingType.ASV => "4",
             _ => ""
         };
     private static string GetScaleOfFeesLdt3(jobAccountingType accountingType)
         => accountingType switch
         {
-            jobAccountingType.EL_Non_Payment => "9",
-            jobAccountingType.Laboratory => "1",
-            jobAccountingType.EL_Regular => "10",
-            jobAccountingType.EL => "2",
-            jobAccountingType.BGAPrimary => "3",
-            jobAccountingType.BGASecondary => "4",
-            jobAccountingType.BahnPauschale => "6",
-            jobAccountingType.BahnBG => "7",
-            jobAccountingType.BahnGebuundo => "7",
+            jobAccountingType.GKVLGpraev => "9",
+            jobAccountingType.GKVFA => "1",
+            jobAccountingType.Test => "10",
+            jobAccountingType.GKVLG => "2",
+            jobAccountingType.PKVFA => "3",
+            jobAccountingType.PKVLG => "4",
+            jobAccountingType.IgeL => "6",
+            jobAccountingType.BG => "7",
+            jobAccountingType.ASV => "7",
 
             _ => "7"
         };
@@ -150,20 +149,20 @@ internal static class FunctionsHelper
     private static string GetPayrollCategory(jobAccountingType accountingType)
         => accountingType switch
         {
-            jobAccountingType.Laboratory or jobAccountingType.EL or jobAccountingType.EL_Non_Payment or
-                jobAccountingType.EL_Regular => "K",
-            jobAccountingType.BGAPrimary or jobAccountingType.BGASecondary => "P",
-            jobAccountingType.BahnPauschale or jobAccountingType.BahnBG => "E",
+            jobAccountingType.GKVFA or jobAccountingType.GKVLG or jobAccountingType.GKVLGpraev or
+                jobAccountingType.Test => "K",
+            jobAccountingType.PKVFA or jobAccountingType.PKVLG => "P",
+            jobAccountingType.IgeL or jobAccountingType.BG => "E",
             _ => "X"
         };
 
     private static string GetPayrollCategoryLdt3(jobAccountingType accountingType)
         => accountingType switch
         {
-            jobAccountingType.Laboratory or jobAccountingType.EL or jobAccountingType.EL_Non_Payment or
-                jobAccountingType.EL_Regular => "0",
-            jobAccountingType.BGAPrimary or jobAccountingType.BGASecondary => "3",
-            jobAccountingType.BahnPauschale or jobAccountingType.BahnBG => "3",
+            jobAccountingType.GKVFA or jobAccountingType.GKVLG or jobAccountingType.GKVLGpraev or
+                jobAccountingType.Test => "0",
+            jobAccountingType.PKVFA or jobAccountingType.PKVLG => "3",
+            jobAccountingType.IgeL or jobAccountingType.BG => "3",
             _ => "4"
         };
 }

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Reflection;
 using BOXBasics.JSONDefinition;
 using BOXBasics.JSONDefinition.JSON_datadetail;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using Microsoft.Extensions.Logging;
 
 namespace BOXRemodelerv6.Internal.Conversions.VAULTNonMedicalToJSON;
@@ -47,7 +47,7 @@ internal sealed class VaultNonmedicalToJsonConverter
 
     var kdkrzl = "";
     var statkrzl = "";
-    nonMedicalType nonMedType = nonMedicalType.nonMedType_Food;
+    nonMedicalType nonMedType = nonMedicalType.food;
     var nonMedTypeText = "";
     bool sensory = false;
     bool labeling = false;
@@ -62,7 +62,7 @@ internal sealed class VaultNonmedicalToJsonConverter
     jSonContent.SetContData(GetJsonContentDetail(auftragsId, prbId, prbId != ""));
 
     prot.prot_outSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt");
-    prot.prot_type = protocolTypes.ProtocolType_CreateOnlineReport;
+    prot.prot_type = protocolTypes.INPUT;
     prot.prot_time = DateTime.Now;
     prot.prot_info = "VAULT To JSON " + Assembly.GetExecutingAssembly().GetName().Version;
     protList.Add(prot);
@@ -88,12 +88,12 @@ internal sealed class VaultNonmedicalToJsonConverter
       main.main_OriginID = _clientIdStr;
       if (headData.LabSubGuid != null)
         main.main_OriginSubID = headData.LabSubGuid.ToString();
-      main.main_AccType = jobAccountingType.jobAccType_NonMedical;
-      main.main_LabType = jobLabType.jobLabType_Remodeler;
-      main.main_UrgencyStatus = urgencyStatus.urgencyStatus_normal;
+      main.main_AccType = jobAccountingType.nonMedical;
+      main.main_LabType = jobLabType.NonMedical;
+      main.main_UrgencyStatus = urgencyStatus.regular;
       main.main_aufDate = headData.AufDatum;
       main.main_befDate = DateTime.Now;
-      main.main_jobStatus = headData.PBStatus == "EB" ? jobStatus.jobStatus_Rejected : jobStatus.jobStatus_Accept;
+      main.main_jobStatus = headData.PBStatus == "EB" ? jobStatus.fullReport : jobStatus.partialReport;
       main.main_jobStatustext = headData.PBStatusText;
       JSON_customer customer = new JSON_customer()
       {
@@ -135,23 +135,23 @@ internal sealed class VaultNonmedicalToJsonConverter
       nonMedTypeText = headData.AufBezeichnung;
       if (nonMedTypeText.ToLower().Contains("lebensmittel"))
       {
-        nonMedType = nonMedicalType.nonMedType_Food;
+        nonMedType = nonMedicalType.food;
       }
       else if (nonMedTypeText.ToLower().Contains("abwasser"))
       {
-        nonMedType = nonMedicalType.nonMedType_Wastewater;
+        nonMedType = nonMedicalType.waistwater;
       }
       else if (nonMedTypeText.ToLower().Contains("wasser"))
       {
-        nonMedType = nonMedicalType.nonMedType_Water;
+        nonMedType = nonMedicalType.waters;
       }
       else if (nonMedTypeText.ToLower().Contains("feststoffe"))
       {
-        nonMedType = nonMedicalType.nonMedType_Loose;
+        nonMedType = nonMedicalType.solidStates;
       }
       else
       {
-        nonMedType = nonMedicalType.nonMedType_Others;
+        nonMedType = nonMedicalType.others;
       }
     }
 
@@ -195,15 +195,15 @@ internal sealed class VaultNonmedicalToJsonConverter
         nonMed_EditStart = prbData.USBeginn,
         nonMed_sampleStatus = prbData.BearbStatus switch
         {
-          "K" => nonMedicalSampleStatus.nonMedSampleStatus_Kommissioniert,
-          "U" => nonMedicalSampleStatus.nonMedSampleStatus_Enteilt,
-          "P" => nonMedicalSampleStatus.nonMedSampleStatus_InProgress,
-          "I" => nonMedicalSampleStatus.nonMedSampleStatus_InProgress,
-          "T" => nonMedicalSampleStatus.nonMedSampleStatus_Getrennt,
-          "F" => nonMedicalSampleStatus.nonMedSampleStatus_Freigegeben,
-          "B" => nonMedicalSampleStatus.nonMedSampleStatus_Storniert,
-          "R" => nonMedicalSampleStatus.nonMedSampleStatus_Rückverfolgt,
-          _ => nonMedicalSampleStatus.nonMedSampleStatus_Eingegangen
+          "K" => nonMedicalSampleStatus.noContent,
+          "U" => nonMedicalSampleStatus.notStarted,
+          "P" => nonMedicalSampleStatus.inCheck,
+          "I" => nonMedicalSampleStatus.inEdit,
+          "T" => nonMedicalSampleStatus.partiallyDone,
+          "F" => nonMedicalSampleStatus.done,
+          "B" => nonMedicalSampleStatus.reported,
+          "R" => nonMedicalSampleStatus.billed,
+          _ => nonMedicalSampleStatus.received
         },
         nonMed_sensoryLook = prbData.SP_Aussehen,
         nonMed_sensorySmell = prbData.SP_Geruch,
@@ -213,15 +213,15 @@ internal sealed class VaultNonmedicalToJsonConverter
         nonMed_sensoryMethod = prbData.SP_Methode,
         nonMed_jobStatus = prbData.BearbStatus switch
         {
-          "K" => jobStatus.jobStatus_Received,
-          "U" => jobStatus.jobStatus_Received,
-          "P" => jobStatus.jobStatus_Received,
-          "I" => jobStatus.jobStatus_Received,
-          "T" => jobStatus.jobStatus_Accept,
-          "F" => jobStatus.jobStatus_Accept,
-          "B" => jobStatus.jobStatus_Rejected,
-          "R" => jobStatus.jobStatus_Rejected,
-          _ => jobStatus.jobStatus_Received
+          "K" => jobStatus.emptyReport,
+          "U" => jobStatus.emptyReport,
+          "P" => jobStatus.emptyReport,
+          "I" => jobStatus.emptyReport,
+          "T" => jobStatus.partialReport,
+          "F" => jobStatus.partialReport,
+          "B" => jobStatus.fullReport,
+          "R" => jobStatus.fullReport,
+          _ => jobStatus.emptyReport
         },
         nonMed_sensoryAnalysis = sensory,
         nonMed_Labeling = labeling,
@@ -264,11 +264,11 @@ internal sealed class VaultNonmedicalToJsonConverter
 
         if (contentData.isDone.HasValue)
         {
-          content.scont_status = contentData.isDone == true ? parameterStatus.parameterStatus_Done : parameterStatus.parameterStatus_Open;
+          content.scont_status = contentData.isDone == true ? parameterStatus.reported : parameterStatus.unreported;
         }
         else if (contentData.Aktiv == false)
         {
-          content.scont_status = parameterStatus.parameterStatus_Canceled;
+          content.scont_status = parameterStatus.canceled;
         }
 
         var origin = new JSON_snglcontOrigin();

@@ -66,19 +66,19 @@ internal class RowState
             case JSON_enums.sexEnum sex:
                 return sex switch
                 {
-                    JSON_enums.sexEnum.male => "M",
-                    JSON_enums.sexEnum.female => "F",
-                    JSON_enums.sexEnum.divers => "D",
-                    JSON_enums.sexEnum.unknown => "U",
-                    JSON_enums.sexEnum.other => "X",
+                    JSON_enums.sexEnum.M => "M",
+                    JSON_enums.sexEnum.W => "F",
+                    JSON_enums.sexEnum.D => "D",
+                    JSON_enums.sexEnum.U => "U",
+                    JSON_enums.sexEnum.X => "X",
                     _ => ""
                 };
             case JSON_enums.jobStatus status:
                 return status switch
                 {
-                    JSON_enums.jobStatus.fin => "F",
-                    JSON_enums.jobStatus.act => "A",
-                    JSON_enums.jobStatus.canc => "C",
+                    JSON_enums.jobStatus.fullReport => "F",
+                    JSON_enums.jobStatus.partialReport => "A",
+                    JSON_enums.jobStatus.revisedReport => "C",
                     _ => ""
                 };
         }

@@ -42,7 +42,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
         {
 
             List<Guid>? mixedJobSubLabs = null;
-            if (jFull.full_maindetail?.main_AccType == JSON_enums.jobAccountingType.MixedJob)
+            if (jFull.full_maindetail?.main_AccType == JSON_enums.jobAccountingType.mixed)
             {
                 var sublabs = convScheme.subLabs is { Count: > 0 }
                     ? convScheme.subLabs
@@ -96,7 +96,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
 
             try
             {
-                _isMibiJob = jFull.full_maindetail.main_LabType == JSON_enums.jobLabType.MiBi;
+                _isMibiJob = jFull.full_maindetail.main_LabType == JSON_enums.jobLabType.Microbiology;
                 if (!convScheme.jobLabTypes.Contains(jFull.full_maindetail.main_LabType))
                 {
                     return string.Empty;
@@ -457,7 +457,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
                                 }
                                 else if (singleCommand.StartsWith("ANTIBIOGRAM^"))
                                 {
-                                    segmentData = new Antibiogram(singleCommand, _blockState)
+                                    segmentData = new UserFunctions.GetFormatted.Antibiogram(singleCommand, _blockState)
                                         .Execute(segmentData, state, conversion);
                                 }
                                 else

@@ -1,5 +1,5 @@
 using BOXBasics.ConversionDefinition.Conversion_datadetail;
-using BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums;
+using static BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums;
 
 namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
 {

@@ -1,6 +1,6 @@
 using BOXBasics.ConversionDefinition.Conversion_datadetail;
 using BOXBasics.JSONDefinition.JSON_datadetail;
-using BOXRemodelerv6.Internal.Conversions.SharedFunctions.StringExtensions;
+using static BOXRemodelerv6.Internal.Conversions.SharedFunctions.StringExtensions;
 using GraphQL;
 using System.Globalization;
 

@@ -2,7 +2,7 @@ using BOXBasics.JSONDefinition.JSON_datadetail;
 using BOXBasics.JSONDefinition;
 using BOXBasics.JSONContent;
 using BOXRemodelerv6.Internal.Conversions.SharedFunctions;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using Microsoft.Extensions.Logging;
 using System.ComponentModel.DataAnnotations;
 
@@ -79,17 +79,17 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                     {
                         if (string.IsNullOrEmpty(singleContent.scont_result) && !string.IsNullOrEmpty(singleContent.scont_text))
                         {
-                            if (_jMaindetail.main_LabType == jobLabType.PCR)
+                            if (_jMaindetail.main_LabType == jobLabType.Microbiology)
                             {
                                 singleContent.scont_resultLong = "";
                                 singleContent.scont_resultClr = "";
-                                singleContent.scont_status = parameterStatus.aufBefund;
+                                singleContent.scont_status = parameterStatus.reported;
                             }
                             else
                             {
                                 singleContent.scont_resultLong = singleContent.scont_text.Replace("\r\n", "\n").Split("\n")[0];
                                 singleContent.scont_resultClr = singleContent.scont_resultLong;
-                                singleContent.scont_status = parameterStatus.aufBefund;
+                                singleContent.scont_status = parameterStatus.reported;
                                 if (singleContent.scont_resultLong != singleContent.scont_text)
                                 {
                                     singleContent.scont_text = singleContent.scont_text[(singleContent.scont_resultLong.Length + 1)..];
@@ -131,7 +131,7 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
             var t = new JSON_protocol();
             t.prot_inSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt");
             t.prot_outSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt");
-            t.prot_type = protocolTypes.converterInfo;
+            t.prot_type = protocolTypes.INPUT;
             t.prot_time = DateTime.Now; ;
             t.prot_info = "HL7 To JSON " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             prot.Add(t);
@@ -283,13 +283,13 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                             switch (setContent as string)
                             {
                                 case "eilig":
-                                    _jMaindetail.main_UrgencyStatus = urgencyStatus.eilig;
+                                    _jMaindetail.main_UrgencyStatus = urgencyStatus.urgent;
                                     break;
                                 case "notfall":
-                                    _jMaindetail.main_UrgencyStatus = urgencyStatus.notfall;
+                                    _jMaindetail.main_UrgencyStatus = urgencyStatus.emergency;
                                     break;
                                 default:
-                                    _jMaindetail.main_UrgencyStatus = urgencyStatus.normal;
+                                    _jMaindetail.main_UrgencyStatus = urgencyStatus.regular;
                                     break;
                             }
                         }
@@ -321,22 +321,22 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                     case "main_jobStatus":
                         _jMaindetail.main_jobStatus = (string)setContent switch
                         {
-                            "CM" => jobStatus.endbefund,
-                            "HD" => jobStatus.anforderung,
-                            "IP" => jobStatus.teilbefund,
-                            "RP" => jobStatus.korrekturbefund,
-                            _ => jobStatus.teilbefund,
+                            "CM" => jobStatus.fullReport,
+                            "HD" => jobStatus.emptyReport,
+                            "IP" => jobStatus.partialReport,
+                            "RP" => jobStatus.revisedReport,
+                            _ => jobStatus.partialReport,
                         };
                         _jMaindetail.main_jobStatusString = _jMaindetail.main_jobStatus.ToString();
                         switch (_jMaindetail.main_jobStatus)
                         {
-                            case jobStatus.teilbefund:
+                            case jobStatus.partialReport:
                                 _jMaindetail.main_jobStatustext = "Teilbefund";
                                 break;
-                            case jobStatus.korrekturbefund:
+                            case jobStatus.revisedReport:
                                 _jMaindetail.main_jobStatustext = "Korrekturbefund";
                                 break;
-                            case jobStatus.endbefund:
+                            case jobStatus.fullReport:
                                 _jMaindetail.main_jobStatustext = "Endbefund";
                                 break;
                         }
@@ -412,8 +412,8 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                         _jPatient.pat_CustPatID2 = (string)setContent;
                         break;
                     case "pat_sex":
-                        _jPatient.pat_sex = Enum.TryParse(((string)setContent).ToUpper(), out sexEnum sex) ? sex : BOXBasics.JSONDefinition.JSON_enums.sexEnum.u;
-                        if (!Enum.GetValues<sexEnum>().Select(x => (int)x).Contains((int)sex)) _jPatient.pat_sex = BOXBasics.JSONDefinition.JSON_enums.sexEnum.u;
+                        _jPatient.pat_sex = Enum.TryParse(((string)setContent).ToUpper(), out sexEnum sex) ? sex : BOXBasics.JSONDefinition.JSON_enums.sexEnum.U;
+                        if (!Enum.GetValues<sexEnum>().Select(x => (int)x).Contains((int)sex)) _jPatient.pat_sex = BOXBasics.JSONDefinition.JSON_enums.sexEnum.U;
                         break;
                     case "pat_street":
                         _jPatient.pat_street = (string)setContent;
@@ -548,16 +548,16 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                         switch (setContent as string)
                         {
                             case "storniert":
-                                _jSingleContent.scont_status = parameterStatus.storniert;
+                                _jSingleContent.scont_status = parameterStatus.canceled;
                                 break;
                             case "inaktiv":
-                                _jSingleContent.scont_status = parameterStatus.inaktiv;
+                                _jSingleContent.scont_status = parameterStatus.hidden;
                                 break;
                             case "folgt":
-                                _jSingleContent.scont_status = parameterStatus.folgt;
+                                _jSingleContent.scont_status = parameterStatus.unreported;
                                 break;
                             case "aufBefund":
-                                _jSingleContent.scont_status = parameterStatus.aufBefund;
+                                _jSingleContent.scont_status = parameterStatus.reported;
                                 break;
                         }
                         break;
@@ -570,7 +570,7 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                     case "scont_result":
                         _jSingleContent.scont_result = (string)setContent;
                         _jSingleContent.scont_resultClr = (string)setContent;
-                        _jSingleContent.scont_status = parameterStatus.aufBefund;
+                        _jSingleContent.scont_status = parameterStatus.reported;
                         break;
                     case "scont_text":
                         _jSingleContent.scont_text = (_jSingleContent.scont_text is null ? "" : _jSingleContent.scont_text + Environment.NewLine) + (string)setContent;

@@ -1,12 +1,11 @@
 using JSONContent = BOXBasics.JSONContent.JSONContent;
-using BOXBasics.JSONDefinition.JSON_customs;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using BOXRemodelerv6.Internal.Conversions.PDFToJson;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using static BOXBasics.GWClientDefinition.GWClient_datadetail;
+using BOXBasics.GWClientDefinition.GWClient_datadetail;
 using BOXRemodelerv6.Internal.Conversions.SharedFunctions;
 using LdtRow = BOXRemodelerv6.Internal.Conversions.SharedFunctions.LdtRow;
 using Microsoft.Extensions.Logging;

@@ -1,5 +1,5 @@
 using BOXBasics.ConversionDefinition.Conversion_datadetail;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 
 namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7.UserFunctions.GetFormatted;
 
@@ -11,10 +11,10 @@ internal class Orderstat : IUserFunction
 
         return tmpJobStatus switch
         {
-            jobStatus.fin => "CM",
-            jobStatus.fix => "HD",
-            jobStatus.act => "IP",
-            jobStatus.canc => "RP",
+            jobStatus.fullReport => "CM",
+            jobStatus.emptyReport => "HD",
+            jobStatus.partialReport => "IP",
+            jobStatus.revisedReport => "RP",
             _ => "ER"
         };
     }

@@ -1,5 +1,5 @@
 using BOXBasics.ConversionDefinition.Conversion_datadetail;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 
 namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7.UserFunctions.GetFormatted;
 
@@ -11,10 +11,10 @@ internal class Paramstat : IUserFunction
 
         return tmpScontStatus switch
         {
-            parameterStatus.act => "F",
-            parameterStatus.fix => "I",
-            parameterStatus.canc => "X",
-            parameterStatus.fin => "C",
+            parameterStatus.reported => "F",
+            parameterStatus.unreported => "I",
+            parameterStatus.canceled => "X",
+            parameterStatus.changed => "C",
             _ => "O"
         };
     }

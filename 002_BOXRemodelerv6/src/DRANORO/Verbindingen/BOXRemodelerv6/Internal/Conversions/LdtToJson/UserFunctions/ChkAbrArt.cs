@@ -1,4 +1,4 @@
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using BOXRemodelerv6.Internal.Conversions.LdtToJson;
 
 namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
@@ -17,28 +17,28 @@ namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
             {
                 switch (input)
                 {
-                    case "1": return jobAccountingType.BL;
-                    case "2": return jobAccountingType.VA;
-                    case "3": return jobAccountingType.F;
-                    case "4": return jobAccountingType.RL;
-                    case "6": return jobAccountingType.A;
-                    case "9": return jobAccountingType.SOFORT;
-                    case "10": return jobAccountingType.S;
-                    default: return jobAccountingType.None;
+                    case "1": return jobAccountingType.GKVFA;
+                    case "2": return jobAccountingType.GKVLG;
+                    case "3": return jobAccountingType.PKVFA;
+                    case "4": return jobAccountingType.PKVLG;
+                    case "6": return jobAccountingType.IgeL;
+                    case "9": return jobAccountingType.GKVLGpraev;
+                    case "10": return jobAccountingType.Test;
+                    default: return jobAccountingType.unknown;
                 }
             }
             else
             {
                 switch (input)
                 {
-                    case "K": return jobAccountingType.BL;
-                    case "P": return jobAccountingType.F;
-                    case "S": return jobAccountingType.None;
-                    case "E": return jobAccountingType.None;
-                    case "I": return jobAccountingType.A;
-                    case "X": return jobAccountingType.S;
-                    case "O": return jobAccountingType.Rechnung;
-                    default: return jobAccountingType.LabUrsprung;
+                    case "K": return jobAccountingType.GKVFA;
+                    case "P": return jobAccountingType.PKVFA;
+                    case "S": return jobAccountingType.unknown;
+                    case "E": return jobAccountingType.unknown;
+                    case "I": return jobAccountingType.IgeL;
+                    case "X": return jobAccountingType.Test;
+                    case "O": return jobAccountingType.other;
+                    default: return jobAccountingType.unknown;
                 }
             }
         }

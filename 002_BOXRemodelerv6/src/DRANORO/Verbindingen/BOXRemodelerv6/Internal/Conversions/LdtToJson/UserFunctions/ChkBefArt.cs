@@ -1,4 +1,4 @@
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using BOXRemodelerv6.Internal.Conversions.LdtToJson;
 
 namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
@@ -19,9 +19,9 @@ namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
                 switch (input)
                 {
                     case "2":
-                        return jobStatus.Job_Accepted;
+                        return jobStatus.fullReport;
                     default:
-                        return jobStatus.Job_Created;
+                        return jobStatus.partialReport;
                 }
             }
             else
@@ -29,15 +29,15 @@ namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
                 switch (input)
                 {
                     case "E":
-                        return jobStatus.Job_Accepted;
+                        return jobStatus.fullReport;
                     case "K":
-                        return jobStatus.Job_Finished;
+                        return jobStatus.revisedReport;
                     case "N":
-                        return jobStatus.Job_Finished;
+                        return jobStatus.revisedReport;
                     case "V":
-                        return jobStatus.Job_Paused;
+                        return jobStatus.partialReport;
                     default:
-                        return jobStatus.Job_Created;
+                        return jobStatus.partialReport;
                 }
             }
         }

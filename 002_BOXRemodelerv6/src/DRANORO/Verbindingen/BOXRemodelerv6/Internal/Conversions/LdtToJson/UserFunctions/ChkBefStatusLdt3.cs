@@ -1,4 +1,4 @@
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using BOXRemodelerv6.Internal.Conversions.LdtToJson;
 
 namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
@@ -9,12 +9,12 @@ namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
         {
             switch (input)
             {
-                case "06": return parameterStatus.Neu;
-                case "07": return parameterStatus.Neu;
-                case "08": return parameterStatus.Geaendert;
-                case "12": return parameterStatus.UrsprEnglischGeaendert;
-                case "02": return parameterStatus.Unveraendert;
-                default: return parameterStatus.Unveraendert;
+                case "06": return parameterStatus.reported;
+                case "07": return parameterStatus.reported;
+                case "08": return parameterStatus.changed;
+                case "12": return parameterStatus.canceled;
+                case "02": return parameterStatus.unreported;
+                default: return parameterStatus.unreported;
             }
         }
 

@@ -1,4 +1,4 @@
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 
 namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
 {
@@ -11,16 +11,16 @@ namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
                 switch (input)
                 {
                     case "1":
-                        return urgencyStatus.normal;
+                        return urgencyStatus.regular;
                     case "2":
                         return urgencyStatus.urgent;
                     default:
-                        return urgencyStatus.notSet;
+                        return urgencyStatus.regular;
                 }
             }
             catch
             {
-                return urgencyStatus.notSet;
+                return urgencyStatus.regular;
             }
         }
     }

@@ -1,0 +1,9 @@
+namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
+{
+    enum LdtFieldType
+    {
+        Alphanumeric,
+        Numeric,
+        FloatingPoint
+    }
+}
