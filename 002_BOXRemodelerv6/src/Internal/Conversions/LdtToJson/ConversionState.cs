@@ -308,8 +308,9 @@ internal class ConversionState
         var jContent = GetJsonContent(_validTill, _setuniqueCust);
         jContent.getJSON(ref json, "");
         var jsContent = new JSONContent();
-        jsContent.setFullData(JsonConvert.DeserializeObject<JSON_fulldata>(json), true);
+        jsContent.setFullData(JsonConvert.DeserializeObject<JSON_fulldata>(json), _setuniqueCust);
         _jsonContents.Add(jsContent);
+        _jProtocol = [];
     }
 
     /// <summary>
@@ -1342,7 +1343,11 @@ internal class ConversionState
                     _jSingleContent.scont_clrName = (_jSingleContent.scont_clrName == null ? string.Empty : _jSingleContent.scont_clrName + " ") + (string)setContent;
                     break;
                 case "scont_status":
-                    if (_isLdt3)
+                    if (setContent is parameterStatus parameterStatus)
+                    {
+                        _jSingleContent.scont_status = parameterStatus;
+                    }
+                    else if (_isLdt3)
                     {
                         _jSingleContent.scont_status = (string)setContent switch
                         {

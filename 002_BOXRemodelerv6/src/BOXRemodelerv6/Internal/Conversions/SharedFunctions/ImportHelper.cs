@@ -82,7 +82,7 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
                         catch { }
                     }
 
-                    if (remData) { singleContent.scont_reftext = singleContent.scont_reftext[(singleContent.scont_reftext.IndexOf(Environment.NewLine, StringComparison.Ordinal) + 2)..]; }
+                    if (remData) { singleContent.scont_reftext = singleContent.scont_reftext[(singleContent.scont_reftext.IndexOf(Environment.NewLine, StringComparison.Ordinal) + Environment.NewLine.Length)..]; }
                 }
                 else
                 {

@@ -67,10 +67,10 @@ namespace BOXRemodelerv6.Internal.Conversions.LdtToJson
                 if (!_conversionRules.TryGetValue(ldRow.LdtField, out var  scheme))
                     continue;
 
-                object state = ldRow.LdtContent;
                 var jsonContentFields = scheme.jSONContentField.Split("|");
                 for(var i = 0; i < jsonContentFields.Length; i++)
                 {
+                    object state = ldRow.LdtContent;
                     var jsonContentField = jsonContentFields[i];
                     var ignore = false;
 
