@@ -59,7 +59,7 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                             {
                                 if (_jSingleContent.scont_reftext.Contains(Environment.NewLine))
                                 {
-                                    _jSingleContent.scont_reftext = _jSingleContent.scont_reftext.Substring(_jSingleContent.scont_reftext.IndexOf(Environment.NewLine) + 2);
+                                    _jSingleContent.scont_reftext = _jSingleContent.scont_reftext.Substring(_jSingleContent.scont_reftext.IndexOf(Environment.NewLine) + Environment.NewLine.Length);
                                 }
                                 else
                                 {
@@ -69,12 +69,14 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                         }
                         if (_jAccounting is not null)
                         {
+                            _jSingleContent.scont_accounting ??= [];
                             _jSingleContent.scont_accounting.Add(_jAccounting);
                             _jAccounting = null;
                         }
                         _jSingleContents.Add(_jSingleContent);
                         _jSingleContent = null;
                     }
+                    var acc = new List<JSON_accounting>();
                     foreach (var singleContent in _jSingleContents)
                     {
                         if (string.IsNullOrEmpty(singleContent.scont_result) && !string.IsNullOrEmpty(singleContent.scont_text))
@@ -104,7 +106,6 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                         {
                             if (singleContent.scont_accounting.Count > 0)
                             {
-                                var acc = new List<JSON_accounting>();
                                 foreach (var accEntry in singleContent.scont_accounting)
                                 {
                                     if (!(accEntry.acc_IDCount > 0))
@@ -117,10 +118,10 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                                     }
                                     acc.Add(accEntry);
                                 }
-                                if (acc.Count > 0) content.SetAccData(acc);
                             }
                         }
                     }
+                    if (acc.Count > 0) content.SetAccData(acc);
                     content.SetContData(_jSingleContents);
                 }
             }
@@ -186,6 +187,7 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
 
                                 if (_jAccounting is not null)
                                 {
+                                    _jSingleContent.scont_accounting ??= [];
                                     _jSingleContent.scont_accounting.Add(_jAccounting);
                                     _jAccounting = null;
                                 }
@@ -196,7 +198,7 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                                     {
                                         if (_jSingleContent.scont_reftext.Contains(Environment.NewLine))
                                         {
-                                            _jSingleContent.scont_reftext = _jSingleContent.scont_reftext.Substring(_jSingleContent.scont_reftext.IndexOf(Environment.NewLine) + 2);
+                                            _jSingleContent.scont_reftext = _jSingleContent.scont_reftext.Substring(_jSingleContent.scont_reftext.IndexOf(Environment.NewLine) + Environment.NewLine.Length);
                                         }
                                         else
                                         {
@@ -212,6 +214,7 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                             {
                                 if (_jAccounting is not null)
                                 {
+                                    _jSingleContent.scont_accounting ??= [];
                                     _jSingleContent.scont_accounting.Add(_jAccounting);
                                     _jAccounting = null;
                                 }

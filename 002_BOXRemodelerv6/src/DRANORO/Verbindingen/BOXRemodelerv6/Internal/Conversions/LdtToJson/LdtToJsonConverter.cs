@@ -233,7 +233,7 @@ namespace BOXRemodelerv6.Internal.Conversions.LdtToJson
             }
         }
 
-        private string TakePartOrWhole(string text, int index, IReadOnlyCollection<string> compare)
+        internal static string TakePartOrWhole(string text, int index, IReadOnlyCollection<string> compare)
         {
             var data = text.Split("|");
             return data.Length == compare.Count ? data[index] : text;
