@@ -7,8 +7,8 @@ internal class Refcombine : IUserFunction
 {
     public string Execute(string hstri, RowState state, ConversionHL7_snglData? conversion = null)
     {
-        var lowVal = HelperFunctions.ReplaceCrlf((string)state.GetContent(conversion.HL7ContentInfo.Split("|")[0]));
-        var highVal = HelperFunctions.ReplaceCrlf((string)state.GetContent(conversion.HL7ContentInfo.Split("|")[1]));
+        var lowVal = HelperFunctions.ReplaceCrlf($"{state.GetContent(conversion.HL7ContentInfo.Split("|")[0])}");
+        var highVal = HelperFunctions.ReplaceCrlf($"{state.GetContent(conversion.HL7ContentInfo.Split("|")[1])}");
         if (lowVal != "" && highVal != "")
             hstri = hstri + lowVal.Replace(",", ".") + " - " + highVal.Replace(",", ".");
         else if (lowVal != "" && highVal == "")

@@ -151,7 +151,7 @@ internal class WriteFile : IUserFunction
         lastReplaceStr = lastReplaceStr.Replace("[AccType]", "");
         lastReplaceStr = lastReplaceStr.Replace("[/AccType]", "");
 
-        if (pathStr == null || fileDef == "" || fileDef == "") return retStr;
+        if (pathStr == null || fileDef == "" || lastReplaceStr == "") return retStr;
 
         retStr = pathStr + lastReplaceStr;
 
