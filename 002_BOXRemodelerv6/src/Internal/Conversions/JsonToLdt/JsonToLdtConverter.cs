@@ -275,7 +275,8 @@ internal class JsonToLdtConverter
         foreach (var row in from jSample in jFull.full_samples
                             from rowConversion in new ForeachParser
                             {
-                                JCont = jFull
+                                JCont = jFull,
+                                JSample = jSample
                             }.ParseConversions(segmentConversion)
                             select new
                             {

@@ -190,14 +190,14 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt.MetaComponents
             {
                 { "JSON_fulldata", JCont },
                 { "JSON_maindetail", JCont?.full_maindetail },
-                { "JSON_sample", JSample },
+                { "JSON_samples", JSample },
                 { "JSON_snglcontent", JSngl },
                 { "JSON_SpecialField", JCont?.full_specialField },
                 { "full", JCont },
                 { "full_maindetail", JCont?.full_maindetail },
                 { "main_customer", JCont?.full_maindetail?.main_customer },
                 { "main_patient", JCont?.full_maindetail?.main_patient },
-                { "full_sample", JSample },
+                { "full_samples", JSample },
                 { "full_singlecont", JSngl },
                 { "full_specialField", JCont?.full_specialField },
                 {"antibio_names", GetAntibioNames()}

@@ -81,8 +81,8 @@ internal static class FunctionsHelper
         {
             "NUM" => gender switch
             {
-                sexEnum.W => "1",
-                sexEnum.M => "2",
+                sexEnum.W => "2",
+                sexEnum.M => "1",
                 _ => "0"
             },
             _ => gender.ToString().ToUpper()
