@@ -71,7 +71,7 @@ namespace Aspose.Drawing
 
     public enum GraphicsUnit { Pixel }
 
-    public enum FontStyle { Regular, Bold }
+    public enum FontStyle { Bold }
 
     public enum RotateFlipType { Rotate180FlipX }
 

@@ -1,19 +1,17 @@
 using System.Globalization;
 using System.Runtime.CompilerServices;
-using System.Text;
 
 namespace BOXRemodeler.Tests
 {
     internal static class TestSetup
     {
-        // German lab software: German dates and numbers, as the gateway runs it (DESIGN.md section 7).
+        // German lab software: German dates and numbers, as the gateway runs the converters.
         [ModuleInitializer]
         internal static void UseGermanCulture()
         {
             var german = new CultureInfo("de-DE");
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = german;
             CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = german;
-            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         }
 
         /// <summary>LDT rows "LLLFFFFcontent" with CRLF, LLL counting the whole line.</summary>
