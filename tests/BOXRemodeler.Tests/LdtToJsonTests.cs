@@ -92,9 +92,10 @@ namespace BOXRemodeler.Tests
         [Fact]
         public void MultipleReports_Ldt2_EachReportStandsAlone()
         {
-            var ldt = Ldt([.. Header, .. Report("A1", [("3101", "Erste"), .. Natrium]), .. Report("A2", [("3101", "Zweite"), .. Kalium]), ("8000", "8221")]);
+            var ldt = Ldt([.. Header, .. Report("A1", [("3101", "Erste"), .. Natrium, ("8440", "K1"), ("8441", "Escherichia coli")]), .. Report("A2", [("3101", "Zweite"), .. Kalium]), ("8000", "8221")]);
+            List<GWClient_LDTLinkScheme> rules = [.. Rules, Rule("8440", "JSON_pathogens.patho_ID", special: "ADD"), Rule("8441", "JSON_pathogens.patho_name")];
 
-            var contents = new LDTToJSON_main("LAB1", Rules, 30).getMultipleJSONContent("", ldt, null, false, false);
+            var contents = new LDTToJSON_main("LAB1", rules, 30).getMultipleJSONContent("", ldt, null, false, false);
 
             Assert.Equal(2, contents.Count);
             var first = contents[0].getFullData(false);
@@ -104,6 +105,8 @@ namespace BOXRemodeler.Tests
             Assert.Single(first.full_protocoll);
             Assert.Single(second.full_protocoll);
             Assert.Null(first.full_maindetail.main_uniqueCustID);
+            Assert.Equal(("K1", "Escherichia coli"), (Assert.Single(first.full_pathogens).patho_ID, first.full_pathogens[0].patho_name));
+            Assert.Null(second.full_pathogens);
         }
 
         [Fact]
@@ -128,9 +131,13 @@ namespace BOXRemodeler.Tests
                 ("8145", "Patient"), ("8002", "Obj_0045"), ("3101", "Muster"), ("3110", "M"), ("8003", "Obj_0045"),
                 ("8137", "Probenmaterial"), ("8002", "Obj_0037"), ("7364", "P01"), ("8429", "3"), ("8430", "Serum"), ("8003", "Obj_0037"),
                 ("8410", "NA"), ("8411", "Natrium"), ("8420", "141"), ("8418", "08"), ("8428", "P01"),
-                ("8410", "K"), ("8411", "Kalium"), ("8420", "5,6"), ("8418", "12"), ("8428", "P01"));
+                ("8410", "K"), ("8411", "Kalium"), ("8420", "5,6"), ("8418", "12"), ("8428", "P01"),
+                ("8000", "8205"), ("8310", "A778"), ("8145", "Patient"), ("8002", "Obj_0045"), ("3101", "Zweit"), ("8003", "Obj_0045"),
+                ("8137", "Probenmaterial"), ("8002", "Obj_0037"), ("7364", "P01"), ("8429", "3"), ("8003", "Obj_0037"),
+                ("8410", "NA"), ("8411", "Natrium"), ("8420", "139"), ("8428", "P01"));
 
-            var full = Assert.Single(new LDTToJSON_main("LAB1", rules, 30).getMultipleJSONContent("", ldt, null, true, false, true)).getFullData();
+            var contents = new LDTToJSON_main("LAB1", rules, 30).getMultipleJSONContent("", ldt, null, true, false, true);
+            var full = contents[0].getFullData();
 
             Assert.Equal(("A777", JSON_enums.jobStatus.fullReport, "Endbefund"), (full.full_maindetail.main_AuftragsID, full.full_maindetail.main_jobStatus, full.full_maindetail.main_jobStatustext));
             Assert.Equal(("Muster", JSON_enums.sexEnum.M), (full.full_maindetail.main_patient.pat_lastname, full.full_maindetail.main_patient.pat_sex));
@@ -139,6 +146,8 @@ namespace BOXRemodeler.Tests
             Assert.Equal(("P01", "3", "Serum"), (sample.sample_ID, sample.sample_Index, sample.sample_mat));
             Assert.Equal(("NA", "3", JSON_enums.parameterStatus.changed), (full.full_singlecont[0].scont_krzl, full.full_singlecont[0].scont_prbindx, full.full_singlecont[0].scont_status));
             Assert.Equal(JSON_enums.parameterStatus.canceled, full.full_singlecont[1].scont_status);
+            var second = contents[1].getFullData(); // the sample ID came up in report 1 already
+            Assert.Equal(("P01", "3", "3"), (Assert.Single(second.full_samples).sample_ID, second.full_samples[0].sample_Index, Assert.Single(second.full_singlecont).scont_prbindx));
         }
 
         [Fact]

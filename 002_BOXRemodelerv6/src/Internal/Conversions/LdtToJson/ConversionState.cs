@@ -410,6 +410,7 @@ internal class ConversionState
                     _jSingleContent = null;
                     _jSingleContents = null;
                     _jSpecial = null;
+                    _jPathogens = null;
                     _jMaindetail.main_aufDate = null;
                     _jMaindetail.main_text = null;
                     _jMaindetail.main_text2 = null;
@@ -439,6 +440,7 @@ internal class ConversionState
                     _jSingleContent = null;
                     _jSingleContents = null;
                     _jSpecial = null;
+                    _jPathogens = null;
                     _jMaindetail.main_aufDate = null;
                     _jMaindetail.main_text = null;
                     _jMaindetail.main_text2 = null;

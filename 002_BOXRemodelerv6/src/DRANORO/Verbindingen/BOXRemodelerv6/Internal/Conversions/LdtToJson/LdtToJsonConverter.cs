@@ -223,12 +223,9 @@ namespace BOXRemodelerv6.Internal.Conversions.LdtToJson
             {
                 if (objContainer.ContainsKey("7364") && objContainer.ContainsKey("8429"))
                 {
-                    if (!indexObject.ContainsKey(objContainer["7364"]))
-                    {
-                        indexObject.Add(objContainer["7364"], objContainer["8429"]);
-                        
-                        conversionState.SetSampleIndex(objContainer["7364"], objContainer["8429"]);
-                    }
+                    indexObject[objContainer["7364"]] = objContainer["8429"];
+
+                    conversionState.SetSampleIndex(objContainer["7364"], objContainer["8429"]);
                 }
             }
         }
