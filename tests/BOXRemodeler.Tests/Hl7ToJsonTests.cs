@@ -88,6 +88,20 @@ namespace BOXRemodeler.Tests
         }
 
         [Fact]
+        public void AccountingCountAndSampleState_ReachTheReportAsGiven()
+        {
+            var rules = Rules(Rule("OBX", 13, "JSON_snglcontent.acc_ID"), Rule("OBX", 14, "JSON_snglcontent.acc_IDCount"), Rule("OBX", 15, "JSON_snglcontent.acc_IDPrice"),
+                Rule("SPM", 2, "JSON_samples.sample_ID", special: "ADD"), Rule("SPM", 3, "JSON_samples.sample_status"));
+            var message = Message.Replace("|N|||F\r", "|N|||F||32083|2|450\r") + "SPM|1|P01|lipemic\rSPM|2|P02|\r";
+
+            var full = new HL7TOJSON_main("LAB1", rules).getJSONContent(null, message, null, null).getFullData();
+
+            Assert.Equal((2, 450), (Assert.Single(full.full_accounting).acc_IDCount, full.full_accounting[0].acc_IDPrice));
+            Assert.Equal([JSON_enums.sampleStatus.lipemic], full.full_samples[0].sample_status);
+            Assert.Empty(full.full_samples[1].sample_status ?? []);
+        }
+
+        [Fact]
         public void ReferenceText_AfterLowAndHigh_KeepsItsSecondLine()
         {
             var rules = Rules(Rule("OBX", 14, "JSON_snglcontent.scont_reftext"), Rule("OBX", 15, "JSON_snglcontent.scont_reflow"));

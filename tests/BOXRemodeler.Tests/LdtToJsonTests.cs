@@ -227,6 +227,23 @@ namespace BOXRemodeler.Tests
         }
 
         [Fact]
+        public void AccountingCountAndSampleState_ReachTheReportAsGiven()
+        {
+            var rules = ResultRules(
+                Rule("5001", "JSON_snglcontent.acc_ID", special: "ACC"), Rule("5005", "JSON_snglcontent.acc_IDCount"),
+                Rule("8428", "JSON_samples.sample_ID", special: "ADD"), Rule("8429", "JSON_samples.sample_Index"), Rule("8432", "JSON_samples.sample_status"));
+            var ldt = Ldt(("8310", "A1"), ("3101", "Muster"),
+                ("8410", "NA"), ("8411", "Natrium"), ("8420", "141"), ("5001", "32083"), ("5005", "2"),
+                ("8428", "P01"), ("8429", "1"), ("8432", "lipemic"), ("8428", "P02"), ("8429", "2"), ("8432", ""));
+
+            var full = new LDTToJSON_main("LAB1", rules, null).getJSONContent("", ldt, null, true, false).getFullData();
+
+            Assert.Equal(2, Assert.Single(full.full_accounting).acc_IDCount);
+            Assert.Equal([JSON_enums.sampleStatus.lipemic], full.full_samples.Single(p => p.sample_ID == "P01").sample_status);
+            Assert.Empty(full.full_samples.Single(p => p.sample_ID == "P02").sample_status ?? []);
+        }
+
+        [Fact]
         public void ReferenceRanges_AreSplitIntoLowAndHigh()
         {
             var rules = ResultRules(

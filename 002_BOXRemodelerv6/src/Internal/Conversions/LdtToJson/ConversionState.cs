@@ -1266,8 +1266,8 @@ internal class ConversionState
                     _jSample.sample_status ??= [];
                     try
                     {
-                        Enum.TryParse(((string)setContent).ToUpper(), out sampleStatus sS);
-                        _jSample.sample_status.Add(sS);
+                        if (Enum.TryParse(((string)setContent).ToUpper(), true, out sampleStatus sS))
+                            _jSample.sample_status.Add(sS);
                     }
                     catch
                     {
@@ -1467,7 +1467,7 @@ internal class ConversionState
                     break;
                 case "acc_IDCount":
                     _jAccounting ??= new JSON_accounting();
-                    _jAccounting.acc_IDCount = (int)setContent;
+                    _jAccounting.acc_IDCount = int.Parse((string)setContent);
                     break;
                 case "acc_IDPrice":
                     _jAccounting ??= new JSON_accounting();

@@ -501,8 +501,8 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                         }
                         try
                         {
-                            Enum.TryParse(((string)setContent).ToUpper(), out sampleStatus sampleStatus);
-                            _jSample.sample_status.Add(sampleStatus);
+                            if (Enum.TryParse(((string)setContent).ToUpper(), true, out sampleStatus sampleStatus))
+                                _jSample.sample_status.Add(sampleStatus);
                         }
                         catch
                         {
@@ -656,14 +656,14 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                         {
                             _jAccounting = new JSON_accounting();
                         }
-                        _jAccounting.acc_IDCount = (int)setContent;
+                        _jAccounting.acc_IDCount = int.Parse((string)setContent);
                         break;
                     case "acc_IDPrice":
                         if (_jAccounting is null)
                         {
                             _jAccounting = new JSON_accounting();
                         }
-                        _jAccounting.acc_IDPrice = (int)setContent;
+                        _jAccounting.acc_IDPrice = int.Parse((string)setContent);
                         break;
                     case "acc_AddInfo":
                         if (_jAccounting is null)
