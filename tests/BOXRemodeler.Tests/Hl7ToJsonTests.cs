@@ -1,6 +1,8 @@
 using BOXBasics.GWClientDefinition.GWClient_datadetail;
 using BOXBasics.JSONDefinition;
 using BOXRemodeler.Conversions.HL7ToJSON;
+using BOXRemodeler.Conversions.JSONToHL7;
+using static BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums;
 
 #pragma warning disable CS0618 // the callers still use the obsolete entry point
 
@@ -13,7 +15,8 @@ namespace BOXRemodeler.Tests
             "PID|1||123456||Mustermann^Max||19800215|M\r" +
             "OBR|1|A2024-0815|L240315001|LAB^Laboruntersuchung|||20240315080000\r" +
             "OBX|1|NM|NA^Natrium||141|mmol/l|135-145|N|||F\r" +
-            "OBX|2|NM|K^Kalium||5,6|mmol/l|3,5-5,1|H|||F\r";
+            "OBX|2|NM|K^Kalium||5,6|mmol/l|3,5-5,1|H|||F\r" +
+            "NTE|1|L|Kontrolle in 2 Wochen \\T\\ Differenzialblutbild\\.br\\\\F\\\\S\\\\R\\\\E\\\r";
 
         private static GWClient_HL7LinkScheme Rule(string segment, int field, string target, string functions = "", string param = "", string special = "")
             => new() { HL7Segment = segment, HL7SegmentField = field, jSONContentField = target, Functions = functions, FunctionsParams = param, specialField = special };
@@ -31,6 +34,7 @@ namespace BOXRemodeler.Tests
             Rule("OBX", 5, "JSON_snglcontent.scont_result", "ChkDecSep"),
             Rule("OBX", 6, "JSON_snglcontent.scont_unit"),
             Rule("OBX", 7, "JSON_snglcontent.scont_reftext"),
+            Rule("NTE", 3, "JSON_snglcontent.scont_text"),
             .. more,
         ];
 
@@ -49,7 +53,20 @@ namespace BOXRemodeler.Tests
             Assert.Equal(("NA", "Natrium", "141", "mmol/l", "135-145"), (na.scont_krzl, na.scont_clrName, na.scont_result, na.scont_unit, na.scont_reftext));
             var k = full.full_singlecont[1];
             Assert.Equal(("K", "Kalium", "5.6", "mmol/l", JSON_enums.parameterStatus.reported), (k.scont_krzl, k.scont_clrName, k.scont_result, k.scont_unit, k.scont_status));
+            Assert.Equal($"Kontrolle in 2 Wochen & Differenzialblutbild{Environment.NewLine}|^~\\", k.scont_text);
             Assert.Equal(JSON_enums.protocolTypes.INPUT, Assert.Single(full.full_protocoll).prot_type);
+        }
+
+        [Fact]
+        public void TextWrittenByTheHl7Export_ReadsBackUnchanged()
+        {
+            var report = TestReports.Report();
+            report.full_singlecont[1].scont_text = "Kontrolle & Blutbild | neu";
+            var hl7 = new JSONToHL7_main().getHL7FromJSON(report, conversionType.HL7, JsonToHl7Tests.Scheme(), TestReports.SubLabs(), out _);
+
+            var full = new HL7TOJSON_main("LAB1", Rules()).getJSONContent(null, hl7, null, null).getFullData();
+
+            Assert.Equal("Kontrolle & Blutbild | neu", full.full_singlecont[1].scont_text);
         }
 
         [Fact]

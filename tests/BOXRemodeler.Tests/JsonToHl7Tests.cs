@@ -15,7 +15,7 @@ namespace BOXRemodeler.Tests
         private static ConversionHL7_snglData Lit(string content) => F(HL7ConversionTypes.InsertLiteral, content);
         private static ConversionHL7_RowData Row(HL7RowTypes type, params ConversionHL7_snglData[] fields) => new() { rowType = type, content = [.. fields] };
 
-        private static ConversionHL7_fulldata Scheme(params ConversionHL7_RowData[] more) => new()
+        internal static ConversionHL7_fulldata Scheme(params ConversionHL7_RowData[] more) => new()
         {
             jobLabTypes = [JSON_enums.jobLabType.ClinicalLaboratory],
             definition =

@@ -2,6 +2,7 @@ using JSONContent = BOXBasics.JSONContent.JSONContent;
 using BOXBasics.GWClientDefinition.GWClient_datadetail;
 using BOXRemodelerv6.Internal.Conversions.LdtToJson;
 using Microsoft.Extensions.Logging;
+using System.Text.RegularExpressions;
 
 namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
 {
@@ -69,6 +70,10 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                         var userFunction = UserFunctionsFactory.GetFunction(jsonContentFieldFunction);
                         state = userFunction.Execute((string)state, jsonContentFieldFunctionParam, ref ignore);
 
+                        // HL7 escape sequences, after the function, so that it still sees the separators; MSH-1 and MSH-2 are the separators
+                        if (state is string text && !(fields[0] == "MSH" && fieldNo <= 2))
+                            state = Unescape(text);
+
                         // store transformed result
                         if (!ignore)
                         {
@@ -85,6 +90,13 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
 
         // in MSH the field separator itself is MSH-1, so MSH has one field more than its splits show
         private static int FieldCount(string[] fields) => fields[0] == "MSH" ? fields.Length : fields.Length - 1;
+
+        // the escape sequences that JsonToHl7's HelperFunctions.ReplaceCrlf writes
+        private static string Unescape(string value)
+            => Regex.Replace(value, @"\\(E|F|R|S|T|\.br)\\", m => m.Groups[1].Value switch
+            {
+                "E" => "\\", "F" => "|", "R" => "~", "S" => "^", "T" => "&", _ => Environment.NewLine
+            });
 
         private static string FieldValue(string[] fields, int fieldNo)
             => fields[0] != "MSH" ? fields[fieldNo] : fieldNo == 1 ? "|" : fields[fieldNo - 1];
