@@ -82,6 +82,7 @@ namespace BOXRemodeler.Tests
         {
             var ldt = new BOXRemodeler.Conversions.JSONToConversion.JSONToLDT_main("GW").getLDTFromJSON(TestReports.Report(), conversionType.LDT3, Scheme(true), TestReports.SubLabs(), out _);
 
+            AssertLengths(ldt);
             var rows = ldt[..^2].Split("\r\n");
             Assert.Contains("01084012", rows);      // final report
             Assert.Contains("01086090", rows);      // statutory insurance
@@ -105,6 +106,9 @@ namespace BOXRemodeler.Tests
             Assert.Equal(["0168310A240001", "0168310A240002"], rows.Where(r => r[3..7] == "8310"));
             Assert.Single(rows, r => r[3..7] == "9202");
             Assert.Equal("011842095", rows[^4]);
+
+            var original3 = Export(Scheme(true), conversionType.LDT3, out _);
+            AssertLengths(new BOXRemodeler.Conversions.JSONToConversion.JSONToLDT_main("GW").CombineLDTMessages(TestReports.Report(), original3, added, Scheme(true), isLdt3: true));
         }
 
         private static string[] Rows(Action<BOXBasics.JSONDefinition.JSON_datadetail.JSON_fulldata> change, ConversionLDT_fulldata scheme, conversionType type = conversionType.LDT)

@@ -55,7 +55,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt.Helper
         
         internal static int GetAllLength(string input)
         {
-            var rows = input.Split(Environment.NewLine);
+            var rows = AsWritten(input).Split(Environment.NewLine);
             var length = 0;
             foreach (var row in rows)
             {
@@ -82,9 +82,12 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt.Helper
         private static string ReplaceLength(string input)
         {
             var encoding = Encoding.GetEncoding("iso-8859-1");
-            var length = encoding.GetByteCount(input);
+            var length = encoding.GetByteCount(AsWritten(input));
             return input.Replace("014810000000", $"0148100{length:00000}");
         }
+
+        // the 9300 placeholder counts at the length of the row with the 40-character SHA-1 that ReplaceHashValue writes
+        private static string AsWritten(string input) => input.Replace("0189300HASHVALUE", "0499300" + new string('0', 40));
 
         internal static string ReplaceLengthPlaceHolders(string input)
             => string.Concat(Split(input).Select(ReplaceLength));
