@@ -97,6 +97,24 @@ namespace BOXRemodeler.Tests
             Assert.Equal(2, full.full_protocoll.Count);
             Assert.All(full.full_protocoll, p => Assert.Equal(JSON_enums.protocolTypes.TRANSFORM, p.prot_type));
             Assert.Contains("OLD: mmol/l NEW: mmol/L", full.full_protocoll[0].prot_info);
+
+            // several matching results: each starts from the rule's own new value
+            var several = NewReport();
+            var (hb, leuk) = (several.getFullData().full_singlecont[0], several.getFullData().full_singlecont[1]);
+            (hb.scont_text, hb.scont_result, leuk.scont_text, leuk.scont_result) = ("Photometrie", "14,2", "Automat", "7,9");
+            several.executeGWRules([
+                new GWClient_Rules
+                {
+                    name = "sample 1",
+                    conditions = [new GWClient_SnglRulesCondition { ContentName = "JSON_singlecont.scont_prbindx", ContentOldContent = "1" }],
+                    follows =
+                    [
+                        new GWClient_SnglRulesFollow { ContentName = "JSON_singlecont.scont_text", ContentNewContent = "|#| [geprüft]" },
+                        new GWClient_SnglRulesFollow { ContentName = "JSON_singlecont.scont_result", ContentNewContent = "1", Factor = 10 },
+                    ],
+                },
+            ]);
+            Assert.Equal(["Photometrie [geprüft]/142,0", "Automat [geprüft]/79,0"], several.getFullData().full_singlecont.Select(c => $"{c.scont_text}/{c.scont_result}"));
         }
 
         [Fact]

@@ -646,6 +646,7 @@ namespace BOXBasics.JSONContent
                     {
                         foreach (var sSnglContent in matchingConditionSnglcont)
                         {
+                            newContent = follow.ContentNewContent;
                             if (setContent(_jsBefFull, sSnglContent, null, null, follow.ContentName, ref newContent, out string oldVal, follow.Factor))
                             {
                                 _jsBefFull.full_protocoll ??= new List<JSON_protocol>();
@@ -665,6 +666,7 @@ namespace BOXBasics.JSONContent
                     {
                         foreach (var sSample in matchingConditionSamples)
                         {
+                            newContent = follow.ContentNewContent;
                             if (setContent(_jsBefFull, null, sSample, null, follow.ContentName, ref newContent, out string oldVal, follow.Factor))
                             {
                                 _jsBefFull.full_protocoll ??= new List<JSON_protocol>();
@@ -684,6 +686,7 @@ namespace BOXBasics.JSONContent
                     {
                         foreach (var sAcc in matchingConditionAccs)
                         {
+                            newContent = follow.ContentNewContent;
                             if (setContent(_jsBefFull, null, null, sAcc, follow.ContentName, ref newContent, out string oldVal, follow.Factor))
                             {
                                 _jsBefFull.full_protocoll ??= new List<JSON_protocol>();
