@@ -142,6 +142,7 @@ namespace BOXRemodeler.Tests
             Assert.Equal((JSON_enums.jobStatus.partialReport, "Teilbefund"), (full.full_maindetail.main_jobStatus, full.full_maindetail.main_jobStatustext));
             Assert.Null(full.full_accounting); // accountings only with the final report
             Assert.Null(full.full_routing);
+            Assert.StartsWith("VAULT To JSON ", Assert.Single(full.full_protocoll).prot_info); // the import log, also without routes
             db.HeadDatas.Clear();
             Assert.Null(Convert(db));
         }
@@ -172,7 +173,12 @@ namespace BOXRemodeler.Tests
             db.ContentDatas.Add(Content("P2", "2", "KULT", "Kultur", "E. coli"));
             db.ContentDatas.Add(Content("P3", "3", "PILZ", "Pilze", "negativ"));
 
-            Convert(db, "P1", setRouts: false);
+            // P1 first, nothing parked yet: every other sample still to follow
+            var first = Convert(db, "P1", "T", setRouts: false)!;
+            Assert.Equal(["P1", "P2", "P3"], first.full_samples.Select(s => s.sample_ID));
+            Assert.Equal(["KULT/folgt", "PILZ/folgt"], first.full_singlecont.Skip(2).Select(s => $"{s.scont_krzl}/{s.scont_text}"));
+            Assert.Equal(JSON_enums.jobStatus.partialReport, first.full_maindetail.main_jobStatus);
+
             var full = Convert(db, "P2", setRouts: false)!;
 
             // P1 from its parked report, P2 as now, P3 still to follow

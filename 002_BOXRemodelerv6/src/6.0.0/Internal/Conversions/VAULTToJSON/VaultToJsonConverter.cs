@@ -203,9 +203,9 @@ internal class VaultToJsonConverter
             }
 
             jCont.SetRouteData(newRouteList);
-            jCont.SetProtData(protList);
 
         }
+        jCont.SetProtData(protList);
 
         if (mainDetail.main_LabType != jobLabType.Microbiology || !needsKumu) { return jCont; }
 
@@ -303,8 +303,7 @@ internal class VaultToJsonConverter
     {
         if (samplesFull.Count <= 0) return;
 
-        int indexToRemove = -1;
-        foreach (KeyValuePair<int, string> partSample in samplesSelected)
+        foreach (KeyValuePair<int, string> partSample in samplesSelected.ToList())
         {
 
             newSampleList.Add(_tempJsonMain.GetJsonSampleDetail(auftragsId, partSample.Value, "T")[0]);
@@ -321,11 +320,8 @@ internal class VaultToJsonConverter
             mainDetail.main_jobStatustext = "Teilbefund";
             jCont.SetHeadData(mainDetail);
 
-            indexToRemove = partSample.Key;
-            break;
+            samplesFull.Remove(partSample.Key);
         }
-
-        if (indexToRemove >= 0) { samplesFull.Remove(indexToRemove); }
     }
 
     /// <summary>
