@@ -55,6 +55,10 @@ namespace BOXRemodeler.Tests
             Assert.Equal(("K", "Kalium", "5.6", "mmol/l", JSON_enums.parameterStatus.reported), (k.scont_krzl, k.scont_clrName, k.scont_result, k.scont_unit, k.scont_status));
             Assert.Equal($"Kontrolle in 2 Wochen & Differenzialblutbild{Environment.NewLine}|^~\\", k.scont_text);
             Assert.Equal(JSON_enums.protocolTypes.INPUT, Assert.Single(full.full_protocoll).prot_type);
+
+            // a message without a patient segment still converts
+            var noPatient = new HL7TOJSON_main("LAB1", Rules()).getJSONContent(null, Message.Replace("PID|1||123456||Mustermann^Max||19800215|M\r", ""), null, 30).getFullData();
+            Assert.Equal(("A2024-0815", 2), (noPatient.full_maindetail.main_AuftragsID, noPatient.full_singlecont.Count));
         }
 
         [Fact]

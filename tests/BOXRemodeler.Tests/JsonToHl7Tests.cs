@@ -53,6 +53,12 @@ namespace BOXRemodeler.Tests
             Assert.Equal("OBX|2|NM|CRP^C-reaktives Protein||12.5|mg/l|< 5|H|||F", segments[5]);
             Assert.Equal("NTE|1|L|Entzuendungszeichen", segments[6]);
             Assert.Equal(28591, fileEncrypt);
+
+            // a character set named as HL7 names it gives the code page that .NET knows it by
+            var big5 = Scheme();
+            big5.definition[0].content[^1] = Cmd("ENCODING", "BIG-5");
+            Convert(big5, out fileEncrypt);
+            Assert.Equal(950, fileEncrypt);
         }
 
         private static string ConvertReport(Action<BOXBasics.JSONDefinition.JSON_datadetail.JSON_fulldata> change, ConversionHL7_fulldata scheme)
@@ -89,6 +95,10 @@ namespace BOXRemodeler.Tests
                 r.full_maindetail.main_AccType = JSON_enums.jobAccountingType.mixed;
                 r.full_singlecont.ForEach(s => s.scont_originSubId = Guid.NewGuid());
             }, scheme));
+            // neither the scheme nor the caller names sub-labs: no result belongs to one
+            var mixedReport = TestReports.Report();
+            mixedReport.full_maindetail.main_AccType = JSON_enums.jobAccountingType.mixed;
+            Assert.Equal("", new JSONToHL7_main().getHL7FromJSON(mixedReport, conversionType.HL7, Scheme(), null!, out _));
         }
 
         [Fact]
@@ -112,7 +122,7 @@ namespace BOXRemodeler.Tests
                 r.full_singlecont[0].scont_status = JSON_enums.parameterStatus.canceled;
                 r.full_singlecont[0].scont_LDTPatho = "--";
                 r.full_singlecont[1].scont_status = JSON_enums.parameterStatus.changed;
-                r.full_singlecont[1].scont_resultClr = "< 5";
+                r.full_singlecont[1].scont_resultClr = "< 0,5";
                 r.full_singlecont[1].scont_reftext = "< 0,5";
             }, scheme);
 
@@ -130,7 +140,7 @@ namespace BOXRemodeler.Tests
 
             var hl7 = ConvertReport(r => r.full_maindetail.main_text = "Bitte beachten: Probe war haemolytisch\r\nKontrolle empfohlen", scheme);
 
-            Assert.Equal(["NTE|1|L|Bitte beachten: Probe", "NTE|2|L|war haemolytisch", "NTE|3|L|Kontrolle empfohlen"], hl7.Split('\r'));
+            Assert.Equal(["NTE|1|L|Bitte beachten:", "NTE|2|L|Probe war", "NTE|3|L|haemolytisch", "NTE|4|L|Kontrolle empfohlen"], hl7.Split('\r'));
         }
 
         [Fact]

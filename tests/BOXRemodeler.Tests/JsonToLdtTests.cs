@@ -216,6 +216,39 @@ namespace BOXRemodeler.Tests
             Assert.Equal(["NA", "141", "N", "ohne Kommentar", "kurz"], rows[1..6]);
             Assert.Equal(["CRP", "H", "Entzuendungszeichen", "lang", "01.   E. coli"], rows[6..11]);
             Assert.Equal(["Antibiotikum 01", "Ampicillin R"], rows[11..].Select(r => string.Join(" ", r.Split(' ', StringSplitOptions.RemoveEmptyEntries))));
+
+            // four pathogens at "0,25 R" do not fit one table line of 36 characters with their separators: the table breaks
+            scheme.LDTRowSatz = [R("8490", LDTConversionTypes.FormatedData, "JSON_snglcontent.scont_krzl", "ANTIBIOGRAM^$MHK $RES^0^0^36")];
+            var table = Rows(r =>
+            {
+                r.full_singlecont[1].scont_prbnr = "S1";
+                r.full_pathogens = [.. Enumerable.Range(1, 4).Select(i => new BOXBasics.JSONDefinition.JSON_datadetail.JSON_pathogens
+                    { patho_sampleID = "S1", patho_name = $"Keim {i}", patho_antibiotics = [new() { antibio_name = "Ampicillin", antibio_MHK = "0,25", antibio_resistance = "R" }] })];
+            }, scheme).Select(r => r[7..]).Where(r => !r.StartsWith("0")).ToArray();
+            Assert.Equal(["Antibiotikum 01", "Antibiotikum 04"], table.Where(r => r.StartsWith("Antibiotikum")).Select(r => r.Split(' ', StringSplitOptions.RemoveEmptyEntries)[..2]).Select(p => string.Join(" ", p)));
+            Assert.All(table, r => Assert.True(r.Length <= 36, r));
+        }
+
+        [Fact]
+        public void AccountingRowsAfterTheSchemesOwnLoop_AreRepeatedForEachBillingCode()
+        {
+            var scheme = new ConversionLDT_fulldata
+            {
+                LDTRowSatz =
+                [
+                    R("8410", LDTConversionTypes.Data, "JSON_snglcontent.scont_krzl"),
+                    R("", LDTConversionTypes.C, "FOREACH scont_accounting IN full_singlecont.scont_accounting "),
+                    R("5001", LDTConversionTypes.Data, "scont_accounting.acc_ID"),
+                    R("", LDTConversionTypes.C, "FOREACH END"),
+                    R("8411", LDTConversionTypes.Data, "JSON_snglcontent.scont_clrName"),
+                    R("5002", LDTConversionTypes.Data, "scont_accounting.acc_IDName"),
+                ],
+            };
+
+            var rows = Rows(r => r.full_singlecont[0].scont_accounting = [new() { acc_ID = "32083", acc_IDName = "Natrium" }, new() { acc_ID = "32081", acc_IDName = "Kalium" }], scheme)
+                .Select(r => r[3..]);
+
+            Assert.Equal(["8410NA", "500132083", "500132081", "8411Natrium", "5002Natrium", "5002Kalium", "8410CRP", "8411C-reaktives Protein"], rows);
         }
 
         [Fact]
@@ -245,6 +278,25 @@ namespace BOXRemodeler.Tests
             Assert.Equal(2, rows[6..].Length);
             Assert.Equal("Bei erhoehtem CRP liegt eine Entzuendung vor, die Ursache ist zu klaeren, eine Kontrolle wird empfohlen.",
                 string.Join(" ", rows[6..].Select(r => r[4..].Trim())));
+
+            // a word longer than the line is cut at the line's length, and the text goes on after it
+            const string hashed = "Originalbefund: 9F86D081884C7D659A2FEAA0C55AD015A3BF4F1B2B0B822CD15D6C15B0F00A08 (SHA-256)";
+            var hashRows = Rows(r => r.full_singlecont[1].scont_text = hashed, scheme).Select(r => r[3..]).Where(r => r.StartsWith("8470")).ToArray();
+            Assert.Equal(hashed, string.Concat(hashRows.Select(r => r[4..])));
+        }
+
+        [Fact]
+        public void AFailingRow_OrAMixedJobWithoutSubLabs_CostsOnlyItsOwnPart()
+        {
+            // the PDF row fails without a PDF: the results around it stay
+            var scheme = Scheme();
+            scheme.LDTRowSatz.Insert(2, R("6303", LDTConversionTypes.BinaryContent, ""));
+            Assert.Equal(["0118410NA", "0128410CRP"], Rows(_ => { }, scheme).Where(r => r[3..7] is "8410" or "6303"));
+
+            // a mixed job with neither the scheme's nor the caller's sub-labs has no result to export
+            var report = TestReports.Report();
+            report.full_maindetail.main_AccType = JSON_enums.jobAccountingType.mixed;
+            Assert.Equal("", new JsonToLdtConverter("GW").GetLdtFromJson(report, conversionType.LDT, Scheme(), null!, out _));
         }
 
         [Fact]

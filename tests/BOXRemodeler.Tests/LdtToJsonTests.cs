@@ -87,6 +87,10 @@ namespace BOXRemodeler.Tests
 
             var prot = Assert.Single(full.full_protocoll);
             Assert.Equal(JSON_enums.protocolTypes.INPUT, prot.prot_type);
+
+            // a report without patient records still converts
+            var noPatient = new LDTToJSON_main("LAB1", Rules, 30).getJSONContent("", Ldt([.. Header, .. Report("A12346", Natrium), ("8000", "8221")]), null, true, false).getFullData();
+            Assert.Equal(("A12346", "NA"), (noPatient.full_maindetail.main_AuftragsID, Assert.Single(noPatient.full_singlecont).scont_krzl));
         }
 
         [Fact]
@@ -148,6 +152,18 @@ namespace BOXRemodeler.Tests
             Assert.Equal(JSON_enums.parameterStatus.canceled, full.full_singlecont[1].scont_status);
             var second = contents[1].getFullData(); // the sample ID came up in report 1 already
             Assert.Equal(("P01", "3", "3"), (Assert.Single(second.full_samples).sample_ID, second.full_samples[0].sample_Index, Assert.Single(second.full_singlecont).scont_prbindx));
+
+            // samples without an index each stay in the report
+            (string, string)[] Sample(string id) => [("8137", "Probenmaterial"), ("8002", "Obj_0037"), ("7364", id), ("8430", "Serum"), ("8003", "Obj_0037")];
+            var unindexed = new LDTToJSON_main("LAB1", rules, 30).getMultipleJSONContent("", Ldt([("8000", "8205"), ("8310", "A779"), .. Sample("P01"), .. Sample("P02"), .. Sample("P03"),
+                ("8410", "NA"), ("8411", "Natrium"), ("8420", "141")]), null, true, false, true);
+            Assert.Equal(["P01", "P02", "P03"], Assert.Single(unindexed).getFullData().full_samples.Select(p => p.sample_ID).Order());
+
+            // without a sample rule, a result finds its sample's index through the sample object
+            var noSampleRule = new LDTToJSON_main("LAB1", rules.Where(r => !r.jSONContentField.StartsWith("JSON_samples")).ToList(), 30).getMultipleJSONContent("",
+                Ldt([("8000", "8205"), ("8310", "A780"), ("8137", "Probenmaterial"), ("8002", "Obj_0037"), ("7364", "P01"), ("8429", "3"), ("8003", "Obj_0037"),
+                    ("8410", "NA"), ("8411", "Natrium"), ("8420", "141"), ("8428", "P01")]), null, true, false, true);
+            Assert.Equal("3", Assert.Single(Assert.Single(noSampleRule).getFullData().full_singlecont).scont_prbindx);
         }
 
         [Fact]
@@ -252,7 +268,8 @@ namespace BOXRemodeler.Tests
             var ldt = Ldt(("8310", "A1"), ("3101", "Muster"),
                 ("8410", "CRP"), ("8411", "CRP"), ("8420", "12,5"), ("8460", "< 5"),
                 ("8410", "HIV"), ("8411", "HIV-Ak"), ("8420", "negativ"), ("8460", "negativ"),
-                ("8410", "GLU"), ("8411", "Glucose"), ("8420", "95"), ("8460", "< 100"), ("8460", "nuechtern"), ("8462", "100"));
+                ("8410", "GLU"), ("8411", "Glucose"), ("8420", "95"), ("8460", "< 100"), ("8460", "nuechtern"), ("8462", "100"),
+                ("8410", "K"), ("8411", "Kalium"), ("8420", "4,1"), ("8460", "3,5 - 5,1"));
 
             var full = new LDTToJSON_main("LAB1", rules, null).getJSONContent("", ldt, null, true, false).getFullData();
 
@@ -260,6 +277,8 @@ namespace BOXRemodeler.Tests
             Assert.Equal((null, "5", ""), (crp.scont_reflow, crp.scont_refhigh, crp.scont_reftext));
             Assert.Equal("negativ", full.full_singlecont[1].scont_reftext);
             Assert.Equal("nuechtern", full.full_singlecont[2].scont_reftext);
+            var k = full.full_singlecont[3];
+            Assert.Equal(("3,5", "5,1", ""), (k.scont_reflow, k.scont_refhigh, k.scont_reftext));
         }
 
         [Fact]

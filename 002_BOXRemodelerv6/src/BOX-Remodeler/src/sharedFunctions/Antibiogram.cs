@@ -126,7 +126,7 @@ internal class Antibiogram
             {
                 cols++;
                 contentMaxColumnWidth = Math.Max(contentMaxColumnWidth, col.Width);
-                return contentMaxColumnWidth * (cols) <=
+                return (contentMaxColumnWidth + 1) * (cols) <=
                        _maxLineWidth - (1 + leftColumnWidth);
             }).ToList();
             if (!columnsToPrint.Any())
@@ -134,6 +134,7 @@ internal class Antibiogram
                 columnsToPrint = columns.Take(1).ToList(); //there might be pathologies with a content width bigger
                 //than total line, we then are not able to ration, so we print everything in single line anyway
             }
+            contentMaxColumnWidth = columnsToPrint.Max(c => c.Width);
 
             //print title
             var title = "Antibiotikum".PadRight(leftColumnWidth) + separator

@@ -75,7 +75,7 @@ internal static class StringExtensions
             else
             {
                 yield return new string(characters);
-                break;
+                start += characters.Length;
             }
         }
     }

@@ -76,7 +76,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
                                 else if (!empty && first && _splitStrings[name].Count > 0)
                                 {
                                     var lastItem = _splitStrings[name];
-                                    if ((lastItem[lastItem.Count - 1] + nlparts[nlpartIdx]).Length > maxlengthNum)
+                                    if ((lastItem[lastItem.Count - 1] + " " + nlparts[nlpartIdx]).Length > maxlengthNum)
                                         _splitStrings[name].Add(nlparts[nlpartIdx]);
                                     else
                                         _splitStrings[name][_splitStrings[name].Count - 1] += " " +
@@ -91,7 +91,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
                             else
                             {
                                 var lastItem = _splitStrings[name];
-                                if ((lastItem[lastItem.Count - 1] + part).Length > maxlengthNum)
+                                if ((lastItem[lastItem.Count - 1] + " " + part).Length > maxlengthNum)
                                     _splitStrings[name].Add(part);
                                 else
                                 {

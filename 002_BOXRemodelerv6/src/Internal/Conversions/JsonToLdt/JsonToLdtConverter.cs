@@ -56,7 +56,7 @@ internal class JsonToLdtConverter
             // Use defined sub labs or default to all from profile
             var sublabs = convScheme.subLabs is {Count: > 0}
                 ? convScheme.subLabs
-                : labClasses.Select(l => l.subLabGuid).ToList();
+                : labClasses?.Select(l => l.subLabGuid).ToList() ?? [];
             // Check whether any of the parameters belongs to a sub lab guid we can export
             if (jFull.full_singlecont.Any(scont => scont.scont_originSubId.HasValue && sublabs.Contains(scont.scont_originSubId.Value)))
             {
@@ -441,7 +441,7 @@ internal class JsonToLdtConverter
         }
         catch
         {
-            return null;
+            return new List<LdtRow>();
         }
     }
 

@@ -107,7 +107,7 @@ internal class ConversionState
         if (_jMaindetail != null)
         {
             jsonContent.SetNewData(validTill);
-            _jMaindetail.main_patient = _jPatient.SetPatientName().SetPatientAge(_jMaindetail);
+            _jMaindetail.main_patient = _jPatient?.SetPatientName().SetPatientAge(_jMaindetail);
             _jMaindetail.main_customer = _jCustomer;
 
             ImportHelper.HandleReportingPeople(_jMaindetail, ref _jPerson);
@@ -121,7 +121,7 @@ internal class ConversionState
                              .Select(sSample => new
                              {
                                  sSample,
-                                 foundSample = jInsSamples.SingleOrDefault(x => x.sample_Index == sSample.sample_Index)
+                                 foundSample = jInsSamples.SingleOrDefault(x => x.sample_Index != null && x.sample_Index == sSample.sample_Index)
                              })
                              .Where(a => a.foundSample == null)
                              .Select(a => a.sSample))
@@ -933,8 +933,7 @@ internal class ConversionState
                         _jMaindetail.main_AccType = jobAccountingType;
                         _jMaindetail.main_AccTypeString = jobAccountingType.ToString();
                     }
-
-                    if (_isLdt3)
+                    else if (_isLdt3)
                     {
                         _jMaindetail.main_AccType = (string)setContent switch
                         {
@@ -1189,7 +1188,7 @@ internal class ConversionState
     /// <param name="sampleIndex">The sample index to be set.</param>
     internal void SetSampleIndex(string sampleId, string sampleIndex)
     {
-        var jS = _jSamples.FirstOrDefault(x => x.sample_ID == sampleId);
+        var jS = _jSamples?.FirstOrDefault(x => x.sample_ID == sampleId);
         if (jS != null)
             jS.sample_Index = sampleIndex;
     }
@@ -1213,7 +1212,7 @@ internal class ConversionState
 
         if (specialField == "ADD")
         {
-            var foundSample = _jSamples.SingleOrDefault(x => x.sample_Index == _jSample.sample_Index);
+            var foundSample = _jSamples.FirstOrDefault(x => x.sample_Index == _jSample.sample_Index);
             if (foundSample == null || (_isLdt3 && _jSample.sample_Index == null && !_jSamples.Any(x => x.sample_ID == _jSample.sample_ID)))
             {
                 _jSamples.Add(_jSample);
@@ -1379,9 +1378,9 @@ internal class ConversionState
 
                     if (_isLdt3)
                     {
-                        if (_jSample.sample_ID == (string)setContent)
+                        if (_jSample?.sample_ID == (string)setContent)
                             _jSingleContent.scont_prbindx = _jSample.sample_Index;
-                        else if (_jSamples.Exists(x => x.sample_ID == (string)setContent))
+                        else if (_jSamples?.Exists(x => x.sample_ID == (string)setContent) == true)
                             _jSingleContent.scont_prbindx = _jSamples.First(x => x.sample_ID == (string)setContent).sample_Index;
                         else if (_prbMappings.ContainsKey(_jSingleContent.scont_prbnr))
                             _jSingleContent.scont_prbindx = _prbMappings[_jSingleContent.scont_prbnr];

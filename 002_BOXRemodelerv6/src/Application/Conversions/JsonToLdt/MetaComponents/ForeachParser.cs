@@ -22,10 +22,9 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt.MetaComponents
                         var alreadyForeached = false;
                         for (var j = previousBlockEnd; j < i; j++)
                             if (list[j].LDTContent.Contains("FOREACH scont_accounting IN"))
-                            {
                                 alreadyForeached = true;
-                                break;
-                            }
+                            else if (list[j].LDTContent.Trim() == "FOREACH END")
+                                alreadyForeached = false;
 
                         if (alreadyForeached)
                             continue;
@@ -148,7 +147,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt.MetaComponents
 
         private static KeyValuePair<string, string>? ForeachCommandParameters(ConversionLDT_snglData conversion)
         {
-            var split = conversion.LDTContent.Split(" ");
+            var split = conversion.LDTContent.Trim().Split(" ");
             if (split.Length == 4)
             {
                 var paramName = split[1].Trim();

@@ -374,7 +374,8 @@ public class JSONToHL7_convert
                                     out long test))
                                 returnS = "NM";
                             else if (long.TryParse(jSngl.scont_resultClr
-                                             .Replace(",", ".")
+                                             .Replace(",", "")
+                                             .Replace(".", "")
                                              .Replace(">", "")
                                              .Replace("<", "")
                                              .Replace("=", "")
@@ -694,7 +695,7 @@ public class JSONToHL7_convert
                                     splitStrings[maxLenString[1]].Add("");
                                 else if (snglOuts[lineCount] != "" && lineCount == 0 &&
                                          splitStrings[maxLenString[1]].Count > 0)
-                                    if ((splitStrings[maxLenString[1]][^1] + snglOuts[lineCount]).Length > maxLen)
+                                    if ((splitStrings[maxLenString[1]][^1] + " " + snglOuts[lineCount]).Length > maxLen)
                                         splitStrings[maxLenString[1]].Add(snglOuts[lineCount]);
                                     else
                                         splitStrings[maxLenString[1]][^1] += " " + snglOuts[lineCount];
@@ -705,7 +706,7 @@ public class JSONToHL7_convert
                         {
                             if (splitStrings[maxLenString[1]].Count == 0)
                                 splitStrings[maxLenString[1]].Add(snglData);
-                            else if ((splitStrings[maxLenString[1]][^1] + snglData).Length > maxLen)
+                            else if ((splitStrings[maxLenString[1]][^1] + " " + snglData).Length > maxLen)
                                 splitStrings[maxLenString[1]].Add(snglData);
                             else
                                 splitStrings[maxLenString[1]][^1] += " " + snglData;

@@ -57,7 +57,7 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
                 {
                     bool remData = false;
                     string tmpRefLineText = singleContent.scont_reftext.Split(Environment.NewLine)[0];
-                    if (float.TryParse(tmpRefLineText.Replace(" ", "").Replace("<", "").Replace(">", "").Replace("=", "").Replace("-", ""), out float _))
+                    if (tmpRefLineText.Replace(" ", "").Replace("<", "").Replace(">", "").Replace("=", "").Split("-").All(bound => float.TryParse(bound, out float _)))
                     {
                         try
                         {
@@ -88,7 +88,7 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
                 {
                     bool remData = false;
                     string tmpRefText = singleContent.scont_reftext;
-                    if (float.TryParse(tmpRefText.Replace(" ", "").Replace("<", "").Replace(">", "").Replace("=", "").Replace("-", ""), out float _)) //result is a numeric value
+                    if (tmpRefText.Replace(" ", "").Replace("<", "").Replace(">", "").Replace("=", "").Split("-").All(bound => float.TryParse(bound, out float _))) //result is a numeric value
                     {
                         try
                         {
@@ -159,7 +159,7 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
                     singleContent.scont_resultLong = singleContent.scont_text.Replace("\r\n", "\n").Split("\n")[0];
                     singleContent.scont_resultClr = singleContent.scont_resultLong;
                     singleContent.scont_status = JSON_enums.parameterStatus.reported;
-                    singleContent.scont_text = singleContent.scont_resultLong == singleContent.scont_text ? "" : singleContent.scont_text[(singleContent.scont_resultLong.Length + 1)..];
+                    singleContent.scont_text = singleContent.scont_resultLong == singleContent.scont_text ? "" : singleContent.scont_text[(singleContent.scont_text.IndexOf('\n') + 1)..];
                 }
                 else if (singleContent.scont_text.Replace("\r\n", "\n").Split("\n")[0].Length >= (int)setResultOnText)
                 {
@@ -172,7 +172,7 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
                     singleContent.scont_resultLong = singleContent.scont_text.Replace("\r\n", "\n").Split("\n")[0];
                     singleContent.scont_resultClr = singleContent.scont_resultLong;
                     singleContent.scont_status = JSON_enums.parameterStatus.reported;
-                    singleContent.scont_text = singleContent.scont_resultLong == singleContent.scont_text ? "" : singleContent.scont_text[(singleContent.scont_resultLong.Length + 1)..];
+                    singleContent.scont_text = singleContent.scont_resultLong == singleContent.scont_text ? "" : singleContent.scont_text[(singleContent.scont_text.IndexOf('\n') + 1)..];
                 }
             }
 

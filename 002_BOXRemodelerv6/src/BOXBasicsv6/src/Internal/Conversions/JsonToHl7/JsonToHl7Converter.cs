@@ -46,7 +46,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
             {
                 var sublabs = convScheme.subLabs is { Count: > 0 }
                     ? convScheme.subLabs
-                    : labClasses.Select(l => l.subLabGuid).ToList();
+                    : labClasses?.Select(l => l.subLabGuid).ToList() ?? [];
 
                 if (jFull.full_singlecont.Any(scont => scont.scont_originSubId.HasValue && sublabs.Contains(scont.scont_originSubId.Value)))
                 {

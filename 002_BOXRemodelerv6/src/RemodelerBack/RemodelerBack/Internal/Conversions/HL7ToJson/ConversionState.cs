@@ -35,7 +35,7 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
             if (_jMaindetail is not null)
             {
                 content.SetNewData(validTill);
-                _jMaindetail.main_patient = ImportHelper.SetPatientAge(ImportHelper.SetPatientName(_jPatient), _jMaindetail);
+                _jMaindetail.main_patient = _jPatient is null ? null : ImportHelper.SetPatientAge(ImportHelper.SetPatientName(_jPatient), _jMaindetail);
                 _jMaindetail.main_customer = _jCustomer;
                 content.SetHeadData(_jMaindetail, true);
                 if (_jSample is not null)
@@ -94,7 +94,7 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                                 singleContent.scont_status = parameterStatus.reported;
                                 if (singleContent.scont_resultLong != singleContent.scont_text)
                                 {
-                                    singleContent.scont_text = singleContent.scont_text[(singleContent.scont_resultLong.Length + 1)..];
+                                    singleContent.scont_text = singleContent.scont_text[(singleContent.scont_text.IndexOf('\n') + 1)..];
                                 }
                                 else
                                 {

@@ -10,7 +10,7 @@ internal class ValueType : IUserFunction
         if (long.TryParse(scontResultclr.Replace(",", "").Replace(".", ""), out _))
             hstri = "NM";
         else if (long.TryParse(
-                     scontResultclr.Replace(",", ".").Replace(">", "").Replace("<", "").Replace("=", "")
+                     scontResultclr.Replace(",", "").Replace(".", "").Replace(">", "").Replace("<", "").Replace("=", "")
                          .Replace(" ", "").Replace(":", "").Replace("-", ""),
                      out _))
             hstri = "SN";
