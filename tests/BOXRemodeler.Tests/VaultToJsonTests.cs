@@ -132,6 +132,19 @@ namespace BOXRemodeler.Tests
         }
 
         [Fact]
+        public void AResultRowThatCannotBeRead_FailsTheConversion()
+        {
+            var db = Database();
+            db.ContentDatas[0].PosAbrechnung2 = "32086"; // a billing code without its count
+            Assert.Throws<InvalidOperationException>(() => Convert(db));
+
+            var nonMedical = new VaultNonmedicalDatabase();
+            nonMedical.HeadDatas.Add(Row<VaultNonmedicalHeadData>(h => h.AuftragsID = "N1"));
+            nonMedical.ContentDatas.Add(new VaultNonmedicalContentData { AuftragsID = "N1", Material = "2024-001", USKrzl = "LIST" }); // no origin code
+            Assert.Throws<NullReferenceException>(() => new VaultNonmedicalToJsonConverter("LAB1", 30, nonMedical).GetJsonContent("N1", "", ""));
+        }
+
+        [Fact]
         public void ReportKind_FromTheHeadRow_AndNoHeadRowGivesNull()
         {
             var db = Database();

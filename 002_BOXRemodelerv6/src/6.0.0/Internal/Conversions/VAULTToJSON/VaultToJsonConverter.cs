@@ -777,8 +777,8 @@ internal class VaultToJsonConverter
         }
         catch (Exception ex)
         {
-            Console.WriteLine("Error: " + ex.Message + Environment.NewLine + ex.StackTrace + Environment.NewLine + ex.InnerException);
-            return null;
+            _logger?.LogError(ex, "VAULT content of order {auftragsId} could not be read", auftragsId);
+            throw;
         }
 
         return listContent;

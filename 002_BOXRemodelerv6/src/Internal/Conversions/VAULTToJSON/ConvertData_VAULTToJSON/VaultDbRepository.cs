@@ -36,14 +36,14 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTToJSON
         /// <returns><see cref="VaultRoutData"/></returns>
         public IEnumerable<VaultRoutData> GetVaultRoutData(string kdkrzl, string statkrzl, bool isEndBef, bool isPas, bool isMibi, string auftragsId)
         {
-            VaultDbContext context = new(_sqlServer);
+            using VaultDbContext context = new(_sqlServer);
             return context.RoutDat.FromSqlRaw("SELECT * FROM db_box.getRoutingDataExt(@KDKrzl, @StatKrzl, @isEndBef, @isPAS, @isMibi, @AuftragsID)",
                 new SqlParameter("@KDKrzl", kdkrzl),
                 new SqlParameter("@StatKrzl", statkrzl),
                 new SqlParameter("@isEndBef", isEndBef),
                 new SqlParameter("@isPAS", isPas),
                 new SqlParameter("@isMibi", isMibi),
-                new SqlParameter("@AuftragsID", auftragsId)).AsEnumerable();
+                new SqlParameter("@AuftragsID", auftragsId)).ToList();
         }
 
         /// <summary>
@@ -53,9 +53,9 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTToJSON
         /// <returns><see cref="VaultSampleList"/></returns>
         public IEnumerable<VaultSampleList> GetVaultSampleList(string auftragsId)
         {
-            VaultDbContext context = new(_sqlServer);
+            using VaultDbContext context = new(_sqlServer);
             return context.SampleListDat.FromSqlRaw("SELECT PrbID, PrbIndx FROM dbo.Proben WHERE AuftragsID = @AuftragsID and Aktiv = 1 and ISNULL(AliquotVon, '') = '' ORDER BY PrbIndx",
-                new SqlParameter("@AuftragsID", auftragsId)).AsEnumerable();
+                new SqlParameter("@AuftragsID", auftragsId)).ToList();
         }
 
         /// <summary>
@@ -65,9 +65,9 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTToJSON
         /// <returns><see cref="VaultBoxJsonPark"/></returns>
         public IEnumerable<VaultBoxJsonPark> GetVaultJsonPark(string auftragsId)
         {
-            VaultDbContext context = new(_sqlServer);
+            using VaultDbContext context = new(_sqlServer);
             return context.JsonPark.FromSqlRaw("SELECT * FROM db_box.BOXJsonPark WHERE AuftragsID = @AuftragsID ORDER BY PrbIndex",
-                new SqlParameter("@AuftragsID", auftragsId)).AsEnumerable();
+                new SqlParameter("@AuftragsID", auftragsId)).ToList();
         }
 
         /// <summary>
@@ -78,10 +78,10 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTToJSON
         /// <returns><see cref="VaultHeadData"/></returns>
         public IEnumerable<VaultHeadData> GetVaultHeadData(string auftragsId, string prbId)
         {
-            VaultDbContext context = new(_sqlServer);
+            using VaultDbContext context = new(_sqlServer);
             return context.HeadDatas.FromSqlRaw("SELECT * FROM db_box.GetAufHeadExt(@AuftragsID, @PrbID)",
                 new SqlParameter("@AuftragsID", auftragsId),
-                new SqlParameter("@PrbID", prbId)).AsEnumerable();
+                new SqlParameter("@PrbID", prbId)).ToList();
         }
 
         /// <summary>
@@ -91,9 +91,9 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTToJSON
         /// <returns><see cref="VaultBefverantw"/></returns>
         public IEnumerable<VaultBefverantw> GetVaultBefverantw(string auftragsId)
         {
-            VaultDbContext context = new(_sqlServer);
+            using VaultDbContext context = new(_sqlServer);
             return context.Befverantws.FromSqlRaw("SELECT * FROM dbo.getBefVerantwortTbl(@AuftragsID)",
-                new SqlParameter("@AuftragsID", auftragsId)).AsEnumerable();
+                new SqlParameter("@AuftragsID", auftragsId)).ToList();
         }
 
         /// <summary>
@@ -104,13 +104,13 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTToJSON
         /// <returns><see cref="VaultPrbData"/></returns>
         public IEnumerable<VaultPrbData> GetVaultPrbData(string auftragsId, string prbId)
         {
-            VaultDbContext context = new(_sqlServer);
+            using VaultDbContext context = new(_sqlServer);
             return prbId != "" ?
                 context.PrbDatas.FromSqlRaw("SELECT * FROM db_box.GetAufProbByPrbID(@AuftragsID, @PrbID) ORDER BY PrbIndx",
                 new SqlParameter("@AuftragsID", auftragsId),
-                new SqlParameter("@PrbID", prbId)).AsEnumerable() :
+                new SqlParameter("@PrbID", prbId)).ToList() :
                 context.PrbDatas.FromSqlRaw("SELECT * FROM db_box.GetAufProb(@AuftragsID) ORDER BY PrbIndx",
-                new SqlParameter("@AuftragsID", auftragsId)).AsEnumerable();
+                new SqlParameter("@AuftragsID", auftragsId)).ToList();
         }
 
         /// <summary>
@@ -123,13 +123,13 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTToJSON
         /// <returns><see cref="VaultContentData"/></returns>
         public IEnumerable<VaultContentData> GetVaultContentData(string auftragsId, string prbId, string befType, string befSignUsr)
         {
-            VaultDbContext context = new(_sqlServer);
+            using VaultDbContext context = new(_sqlServer);
             return context.ContentDatas.FromSqlRaw("SELECT * FROM db_box.GetAufInhaltExt(@AuftragsID, @PrbID, @WithAbr, @BefArt, @BefSignUser) ORDER BY SortGrpPos, SortPos, ProbeErg, Material",
                 new SqlParameter("@AuftragsID", auftragsId),
                 new SqlParameter("@PrbID", prbId),
                 new SqlParameter("@WithAbr", befType == "E"),
                 new SqlParameter("@BefArt", befType),
-                new SqlParameter("@BefSignUser", befSignUsr)).AsEnumerable(); ;
+                new SqlParameter("@BefSignUser", befSignUsr)).ToList(); ;
         }
 
         /// <summary>
@@ -140,9 +140,9 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTToJSON
         /// <returns><see cref="VaultAccounting"/></returns>
         public IEnumerable<VaultAccounting> GetVaultAccounting(string auftragsId, bool isLg)
         {
-            VaultDbContext context = new(_sqlServer);
+            using VaultDbContext context = new(_sqlServer);
             return context.AccDat.FromSqlRaw($"SELECT * FROM db_box.{(isLg ? "getAuftragLGMDZiffern" : "getAuftragLaborBudget")}(@AuftragsID) ORDER BY EBMKapitel, id",
-                new SqlParameter("@AuftragsID", auftragsId)).AsEnumerable();
+                new SqlParameter("@AuftragsID", auftragsId)).ToList();
         }
 
         /// <summary>
@@ -251,7 +251,9 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTToJSON
             {
                 if (redo)
                 {
-                    UpdateSql(source, database, table, updateVars, whereVars, false);
+                    // die Parameter gehören noch dem ersten Command: der zweite Versuch arbeitet mit Kopien
+                    return UpdateSql(source, database, table, updateVars.Select(p => (SqlParameter)((ICloneable)p).Clone()).ToList(),
+                        whereVars?.Select(p => (SqlParameter)((ICloneable)p).Clone()).ToList(), false);
                 }
                 return false;
             }

@@ -276,7 +276,7 @@ internal sealed class VaultNonmedicalToJsonConverter
         {
           origin.scontOrigin_originShort = contentData.OriginKrzl;
           origin.scontOrigin_originName = contentData.Origin;
-          if (!contentData.OriginKrzl.Equals(""))
+          if (!string.IsNullOrEmpty(contentData.MasterProfilBefTitel))
           {
             var origin2 = new JSON_snglcontOrigin
             {
@@ -294,8 +294,8 @@ internal sealed class VaultNonmedicalToJsonConverter
     }
     catch (Exception ex)
     {
-      Console.WriteLine("Error: " + ex.Message + Environment.NewLine + ex.StackTrace + Environment.NewLine + ex.InnerException);
-      return null;
+      _logger?.LogError(ex, "VAULT content of order {auftragsId} could not be read", auftragsId);
+      throw;
     }
 
     return retVal;

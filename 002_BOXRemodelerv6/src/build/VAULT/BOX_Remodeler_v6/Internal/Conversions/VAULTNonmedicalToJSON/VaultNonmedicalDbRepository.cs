@@ -16,30 +16,30 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTNonMedicalToJSON
 
         public IEnumerable<VaultNonmedicalHeadData> GetHeadDatas(string auftragsId, string prbId, string usrkrzl)
         {
-            var dbContext = new VaultNonmedicalDbContext(_sqlServer);
+            using var dbContext = new VaultNonmedicalDbContext(_sqlServer);
 
             return dbContext.HeadDatas.FromSqlRaw(
                 "SELECT * FROM db_box.GetAufHeadBef(@AuftragsID, @PrbID, @UsrKrzl)",
                 new SqlParameter("@AuftragsID", auftragsId),
                 new SqlParameter("@PrbID", prbId),
                 new SqlParameter("@UsrKrzl", usrkrzl)
-                ).AsEnumerable();
+                ).ToList();
         }
 
         public IEnumerable<VaultNonmedicalPrbData> GetPrbDatas(string auftragsId, string prbId)
         {
-            var dbContext = new VaultNonmedicalDbContext(_sqlServer);
+            using var dbContext = new VaultNonmedicalDbContext(_sqlServer);
 
             return dbContext.PrbDatas.FromSqlRaw(
                 "SELECT * FROM db_box.GetAufProbBef(@AuftragsID, @PrbID) ORDER BY PrbIndx",
                 new SqlParameter("@AuftragsID", auftragsId),
                 new SqlParameter("@PrbID", prbId)
-                ).AsEnumerable();
+                ).ToList();
         }
 
         public IEnumerable<VaultNonmedicalContentData> GetContentDatas(string auftragsId, string prbId)
         {
-            var dbContext = new VaultNonmedicalDbContext(_sqlServer);
+            using var dbContext = new VaultNonmedicalDbContext(_sqlServer);
 
             return dbContext.ContentDatas.FromSqlRaw(
                 "SELECT * FROM db_box.GetAufInhaltBef(@AuftragsID, @PrbID, @WithAbr, @BefArt) ORDER BY SortGrpPos, SortPos, ProbeErg, Material",
@@ -47,7 +47,7 @@ namespace BOXRemodelerv6.Internal.Conversions.VAULTNonMedicalToJSON
                 new SqlParameter("@PrbID", prbId),
                 new SqlParameter("@WithAbr", false),
                 new SqlParameter("@BefArt", "")
-                ).AsEnumerable();
+                ).ToList();
         }
     }
 }
