@@ -115,6 +115,50 @@ namespace BOXRemodeler.Tests
                 },
             ]);
             Assert.Equal(["Photometrie [geprüft]/142,0", "Automat [geprüft]/79,0"], several.getFullData().full_singlecont.Select(c => $"{c.scont_text}/{c.scont_result}"));
+
+            // the factor scales a zero as well, and leaves a text result as it is
+            (hb.scont_result, leuk.scont_result) = ("0", "negativ");
+            several.executeGWRules([
+                new GWClient_Rules
+                {
+                    name = "factor",
+                    conditions = [new GWClient_SnglRulesCondition { ContentName = "JSON_singlecont.scont_prbindx", ContentOldContent = "1" }],
+                    follows = [new GWClient_SnglRulesFollow { ContentName = "JSON_singlecont.scont_result", ContentNewContent = "1", Factor = 10 }],
+                },
+            ]);
+            Assert.Equal(["0,0", "negativ"], several.getFullData().full_singlecont.Select(c => c.scont_result));
+        }
+
+        [Fact]
+        public void ExecuteGWRules_OnAReportWithoutCustomerPatientOrResults_AppliesWhatItCan()
+        {
+            var content = new JSONContent();
+            content.SetNewData(30);
+            content.SetHeadData(new JSON_maindetail { main_OriginID = "LAB1", main_AuftragsID = "A1" });
+
+            content.executeGWRules([
+                new GWClient_Rules
+                {
+                    name = "results",
+                    conditions = [new GWClient_SnglRulesCondition { ContentName = "JSON_singlecont.scont_krzl", ContentOldContent = "K" }],
+                    follows = [new GWClient_SnglRulesFollow { ContentName = "JSON_singlecont.scont_unit", ContentNewContent = "mmol/L" }],
+                },
+                new GWClient_Rules
+                {
+                    name = "head",
+                    conditions = [new GWClient_SnglRulesCondition { ContentName = "JSON_maindetail.main_AuftragsID", ContentOldContent = "A1" }],
+                    follows =
+                    [
+                        new GWClient_SnglRulesFollow { ContentName = "JSON_patient.pat_lastname", ContentNewContent = "Muster" },
+                        new GWClient_SnglRulesFollow { ContentName = "JSON_customer.cust_name", ContentNewContent = "Praxis" },
+                        new GWClient_SnglRulesFollow { ContentName = "JSON_maindetail.main_text", ContentNewContent = "geprueft" },
+                    ],
+                },
+            ]);
+
+            var full = content.getFullData();
+            Assert.Equal("geprueft", full.full_maindetail.main_text);
+            Assert.Equal("JSON_maindetail.main_text", Assert.Single(full.full_protocoll, p => p.prot_type == JSON_enums.protocolTypes.TRANSFORM).prot_info.Split(' ')[3]);
         }
 
         [Fact]

@@ -255,7 +255,7 @@ namespace BOXBasics.JSONContent
             {
                 '*' => ".*",
                 '?' => ".",
-                _ => "[" + c + "]",
+                _ => Regex.Escape(c.ToString()),
             });
             var regex = new Regex(regExPattern + "$");
             return regex.IsMatch(input);
@@ -265,7 +265,7 @@ namespace BOXBasics.JSONContent
         {
             if (gwRules == null) return;
 
-            var custID = _jsBefFull.full_maindetail.main_customer.cust_ID;
+            var custID = _jsBefFull.full_maindetail.main_customer?.cust_ID;
 
             foreach (var gwRule in gwRules)
             {
@@ -312,7 +312,7 @@ namespace BOXBasics.JSONContent
                 var snglmatch = false;
                 if (searchSnglcont)
                 {
-                    foreach (var sSnglContent in _jsBefFull.full_singlecont)
+                    foreach (var sSnglContent in _jsBefFull.full_singlecont ?? new List<JSON_snglcontent>())
                     {
                         snglmatch = false;
 
@@ -760,11 +760,13 @@ namespace BOXBasics.JSONContent
 
             if (Factor != null)
             {
-                float.TryParse(oldContent, out var dOldContent);
-
-                if (dOldContent != 0)
+                if (float.TryParse(oldContent, out var dOldContent))
                 {
                     newContent = ((float)(dOldContent * Factor)).ToString("N" + (newContent == "" ? "0" : newContent));
+                }
+                else
+                {
+                    newContent = oldContent;
                 }
 
 
@@ -864,6 +866,7 @@ namespace BOXBasics.JSONContent
                     }
                     break;
                 case "JSON_customer":
+                    if (_jsBefFull.full_maindetail.main_customer == null) break;
                     try
                     {
                         content = Convert.ChangeType(content, Nullable.GetUnderlyingType(_jsBefFull.full_maindetail.main_customer.GetType().GetProperty(fields[1]).PropertyType));
@@ -876,6 +879,7 @@ namespace BOXBasics.JSONContent
                     success = true;
                     break;
                 case "JSON_patient":
+                    if (_jsBefFull.full_maindetail.main_patient == null) break;
                     try
                     {
                         content = Convert.ChangeType(content, Nullable.GetUnderlyingType(_jsBefFull.full_maindetail.main_patient.GetType().GetProperty(fields[1]).PropertyType));

@@ -19,7 +19,7 @@ namespace BOXBasics.JSONDefinition.JSON_datadetail
         /// <summary>
         /// time to work on
         /// </summary>
-        DateTime? executed { get; set; }
+        public DateTime? executed { get; set; }
         /// <summary>
         /// sender of the contrakt
         /// </summary>

@@ -68,6 +68,7 @@ namespace BOXBasics.JSONDefinition.JSON_datadetail
                 full_histReports = this.full_histReports,
                 full_reportValidTill = this.full_reportValidTill,
                 full_isActive = this.full_isActive,
+                full_isCopy = this.full_isCopy,
                 full_originData = this.full_originData,
                 full_addDemand = this.full_addDemand,
                 open_routing = this.open_routing,
