@@ -75,7 +75,7 @@ namespace Aspose.Drawing
 
     public enum RotateFlipType { Rotate180FlipX }
 
-    public class Font
+    public class Font : IDisposable
     {
         public float Size { get; }
 
@@ -83,6 +83,8 @@ namespace Aspose.Drawing
         {
             Size = emSize;
         }
+
+        public void Dispose() { }
     }
 
     public class Brush { }
@@ -94,9 +96,11 @@ namespace Aspose.Drawing
         public static Brush DimGray { get; } = new();
     }
 
-    public class Pen
+    public class Pen : IDisposable
     {
         public Pen(Brush brush, float width) { }
+
+        public void Dispose() { }
     }
 
     public static class Pens

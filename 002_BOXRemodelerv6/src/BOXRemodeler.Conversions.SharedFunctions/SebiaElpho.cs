@@ -171,7 +171,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                         {
                             try
                             {
-                                minPoints.Add(new Point(int.Parse(v.Split(",")[0]), int.Parse(v.Split(",")[0])));
+                                minPoints.Add(new Point(int.Parse(v.Split(",")[0]), int.Parse(v.Split(",")[1])));
                             }
                             catch
                             {
@@ -198,7 +198,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
         public System.Drawing.Bitmap getSebiaElphoImg()
         {
             System.Drawing.Bitmap b = new System.Drawing.Bitmap(width, height);
-            System.Drawing.Graphics imgGraph = System.Drawing.Graphics.FromImage(b);
+            using System.Drawing.Graphics imgGraph = System.Drawing.Graphics.FromImage(b);
             imgGraph.PageUnit = System.Drawing.GraphicsUnit.Point;
             imgGraph.PixelOffsetMode = PixelOffsetMode.HighQuality;
             imgGraph.SmoothingMode = SmoothingMode.HighQuality;
@@ -232,7 +232,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
             }
 
 
-            Pen minPen = new Pen(System.Drawing.Brushes.Gray, 2);
+            using Pen minPen = new Pen(System.Drawing.Brushes.Gray, 2);
 
             imgGraph.DrawCurve(System.Drawing.Pens.Gray, axisPoints.ToArray());
             imgGraph.FillClosedCurve(System.Drawing.Brushes.LightGray, points.ToArray());
@@ -271,8 +271,9 @@ namespace BOXRemodeler.Conversions.SharedFunctions
             if (seditem.Count > 0)
             {
                 // Eregebnisse im Peakbild einzeichnen/nummerieren
+                using var peakFont = new System.Drawing.Font("Courier New", 48, System.Drawing.FontStyle.Bold);
                 for (int i = 0, lastIndex = seditem.Count - 1; i <= lastIndex; i++)
-                    imgGraph.DrawString((i + 1).ToString(), new System.Drawing.Font("Courier New", 48, System.Drawing.FontStyle.Bold), System.Drawing.Brushes.DimGray, seditem.ElementAt(i).Value.X - 15, seditem.ElementAt(i).Value.Y - imgGraph.MeasureString((i + 1).ToString(), new System.Drawing.Font("Courier New", 48, System.Drawing.FontStyle.Bold)).Height - 10);
+                    imgGraph.DrawString((i + 1).ToString(), peakFont, System.Drawing.Brushes.DimGray, seditem.ElementAt(i).Value.X - 15, seditem.ElementAt(i).Value.Y - imgGraph.MeasureString((i + 1).ToString(), peakFont).Height - 10);
             }
 
             imgGraph.DrawCurve(System.Drawing.Pens.Black, points.ToArray());
@@ -285,7 +286,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
 
         public byte[] getSebiaElpho()
         {
-            System.Drawing.Bitmap b = getSebiaElphoImg();
+            using System.Drawing.Bitmap b = getSebiaElphoImg();
             System.Drawing.ImageConverter converter = new System.Drawing.ImageConverter();
             var o = converter.ConvertTo(b, typeof(byte[]));
             return (byte[])o;

@@ -8,7 +8,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
     public static class StringExtensions
     {
         public static bool EndsWithNewLine(this string value, bool useEnvironmentNewLine = false) =>
-            value.EndsWith(useEnvironmentNewLine ? Environment.NewLine : "\n");
+            value.EndsWith(useEnvironmentNewLine ? Environment.NewLine : "\n", StringComparison.Ordinal);
 
         public static IEnumerable<string> GetLines(this string value)
         {
@@ -60,10 +60,9 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                     {
                         yield return new string(characters);
                         start += characters.Length;
-                        break;
                     }
 
-                    i += toTake;
+                    i = start;
                 }
             }
         }

@@ -64,6 +64,13 @@ namespace BOXRemodeler.Conversions.LDTToJSON
             _setResultOnText = setResultOnText;
             _setResultText = setResultText;
         }
+        // bisher gelesener Auftrag, für Funktionen, die auf einem seiner Werte aufbauen
+        JSON_fulldata CurrentData()
+        {
+            if (jMain != null) { jMain.main_patient = jPatient; jMain.main_customer = jCust; }
+            return new JSON_fulldata { full_maindetail = jMain, full_specialField = jSpecial };
+        }
+
         object GetContent(JSON_fulldata jCont, JSON_snglcontent jSngl, JSON_samples jSample, string jField)
         {
             string[] scrSplit = jField?.Split("."); if (scrSplit == null || scrSplit.Length != 2) { return null; }
@@ -99,7 +106,7 @@ namespace BOXRemodeler.Conversions.LDTToJSON
                 //
                 // Patienteninformationen hinzufügen
                 //
-                if (jPatient.pat_name == null)
+                if (jPatient != null && jPatient.pat_name == null)
                 {
                     jPatient.pat_name = (string.IsNullOrEmpty(jPatient.pat_namePre) ? "" : jPatient.pat_namePre + " ") +
                     jPatient.pat_lastname + (string.IsNullOrEmpty(jPatient.pat_namePost) ? "" : " " + jPatient.pat_namePost) +
@@ -122,7 +129,7 @@ namespace BOXRemodeler.Conversions.LDTToJSON
                     }
                 }
                 catch { }
-                jPatient.pat_AgeInDays = ixAge;
+                if (jPatient != null) jPatient.pat_AgeInDays = ixAge;
 
                 jMain.main_patient = jPatient;
                 jMain.main_customer = jCust;
@@ -163,7 +170,7 @@ namespace BOXRemodeler.Conversions.LDTToJSON
                 {
                     List<JSON_samples> jInsSamples = new List<JSON_samples>();
 
-                    foreach (var sSample in jSamples.Select(sSample => new { sSample, foundSample = jInsSamples.SingleOrDefault(x => x.sample_Index == sSample.sample_Index) }).Where(i => i.foundSample == null).Select(i => i.sSample))
+                    foreach (var sSample in jSamples.Select(sSample => new { sSample, foundSample = jInsSamples.SingleOrDefault(x => x.sample_Index != null && x.sample_Index == sSample.sample_Index) }).Where(i => i.foundSample == null).Select(i => i.sSample))
                     {
                         jInsSamples.Add(sSample);
                     }
@@ -492,20 +499,20 @@ namespace BOXRemodeler.Conversions.LDTToJSON
                                 case "SPLITENTER":
                                     object retContent = null;
                                     string[] splitRetContent = setContentFB.Split("#");
-                                    retContent = GetContent(jCont.getFullData(true), jContent, jSample, splitRetContent[2]);
+                                    retContent = GetContent(CurrentData(), jContent, jSample, splitRetContent[2]);
                                     string[] splittedRet = new string[Int32.Parse(splitRetContent[3])];
                                     if (retContent != null) { splittedRet = ((string)retContent).Split("|"); }
                                     splittedRet[Int32.Parse(splitRetContent[4])] = splitRetContent[5];
-                                    setContent = splittedRet.Aggregate((object)"", (current, snglObject) => current + ((string)current == "" ? "" : "|") + snglObject);
+                                    setContent = string.Join("|", splittedRet);
                                     break;
                                 case "ADDPRE":
                                     string[] strAdd = setContentFB.Split("#");
-                                    object preContent = GetContent(jCont.getFullData(true), jContent, jSample, strAdd[2]);
+                                    object preContent = GetContent(CurrentData(), jContent, jSample, strAdd[2]);
                                     setContent = strAdd[4] + strAdd[3] + (string)preContent;
                                     break;
                                 case "ADDPOST":
                                     string[] strAddP = setContentFB.Split("#");
-                                    object postContent = GetContent(jCont.getFullData(true), jContent, jSample, strAddP[2]);
+                                    object postContent = GetContent(CurrentData(), jContent, jSample, strAddP[2]);
                                     setContent = (string)postContent + strAddP[3] + strAddP[4];
                                     break;
                             }
@@ -531,6 +538,7 @@ namespace BOXRemodeler.Conversions.LDTToJSON
                                     jContent = null;
                                     jContents = null;
                                     jSpecial = null;
+                                    jPathogens = null;
 
                                     jMain.main_aufDate = null;
                                     jMain.main_text = null;
@@ -562,6 +570,7 @@ namespace BOXRemodeler.Conversions.LDTToJSON
                                         jContent = null;
                                         jContents = null;
                                         jSpecial = null;
+                                        jPathogens = null;
 
                                         jMain.main_aufDate = null;
                                         jMain.main_text = null;
@@ -1311,7 +1320,7 @@ namespace BOXRemodeler.Conversions.LDTToJSON
             
             if (specialField == "ADD")
             {
-                var foundSamp = jSamples.SingleOrDefault(x => x.sample_Index == jSample.sample_Index);
+                var foundSamp = jSamples.FirstOrDefault(x => x.sample_Index == jSample.sample_Index);
                 if (foundSamp == null || (_isLDT3 && jSample.sample_Index == null && !jSamples.Any(x => x.sample_ID == jSample.sample_ID)))
                 {
                     jSamples.Add(jSample);
@@ -1445,8 +1454,8 @@ namespace BOXRemodeler.Conversions.LDTToJSON
                     case "scont_prbnr":
                         jContent.scont_prbnr = (string)setContent;
                         if (_isLDT3) {
-                            if (jSample.sample_ID == ((string)setContent)) jContent.scont_prbindx = jSample.sample_Index; 
-                            else if (jSamples.Exists(x => x.sample_ID == ((string)setContent))) jContent.scont_prbindx = jSamples.First(x => x.sample_ID == ((string)setContent)).sample_Index; 
+                            if (jSample?.sample_ID == ((string)setContent)) jContent.scont_prbindx = jSample.sample_Index; 
+                            else if (jSamples?.Exists(x => x.sample_ID == ((string)setContent)) == true) jContent.scont_prbindx = jSamples.First(x => x.sample_ID == ((string)setContent)).sample_Index; 
                             else if (_prbMappings.ContainsKey(jContent.scont_prbnr)) jContent.scont_prbindx = _prbMappings[jContent.scont_prbnr];
                         }
                         break;

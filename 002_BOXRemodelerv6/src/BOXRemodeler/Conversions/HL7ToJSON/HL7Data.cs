@@ -37,7 +37,7 @@ namespace BOXRemodeler.Conversions.HL7ToJSON
                 {
                     jCont.SetNewData(validTill);
 
-                    if (jPatient.pat_name == null)
+                    if (jPatient != null && jPatient.pat_name == null)
                     {
                         jPatient.pat_name = (string.IsNullOrEmpty(jPatient.pat_namePre) ? "" : jPatient.pat_namePre + " ")
                             + jPatient.pat_lastname
@@ -72,7 +72,7 @@ namespace BOXRemodeler.Conversions.HL7ToJSON
                     }
                     catch { }
 
-                    jPatient.pat_AgeInDays = calcDays;
+                    if (jPatient != null) jPatient.pat_AgeInDays = calcDays;
 
 
                     jMain.main_patient = jPatient;
@@ -189,13 +189,13 @@ namespace BOXRemodeler.Conversions.HL7ToJSON
                     switch (ContentClass)
                     {
                         case nameof(JSON_maindetail):
-                            setMainDetail(ContentField, setContent, originID);
+                            if (!setMainDetail(ContentField, setContent, originID)) return false;
                             break;
                         case nameof(JSON_patient):
-                            setPatientDetail(ContentField, setContent);
+                            if (!setPatientDetail(ContentField, setContent)) return false;
                             break;
                         case nameof(JSON_customer):
-                            setCustomerDetail(ContentField, setContent);
+                            if (!setCustomerDetail(ContentField, setContent)) return false;
                             break;
                         case nameof(JSON_samples):
                             if (jSamples == null) jSamples = new List<JSON_samples>();
@@ -205,7 +205,7 @@ namespace BOXRemodeler.Conversions.HL7ToJSON
                                 jSamples.Add(jSample);
                                 jSample = new JSON_samples();
                             }
-                            setSampleDetail(ContentField, setContent);
+                            if (!setSampleDetail(ContentField, setContent)) return false;
                             break;
                         case nameof(JSON_snglcontent):
                             if (jContents == null) jContents = new List<JSON_snglcontent>();
@@ -264,10 +264,10 @@ namespace BOXRemodeler.Conversions.HL7ToJSON
                                     setContent = bildContent;
                                 }
                             }
-                            setContentDetail(ContentField, setContent);
+                            if (!setContentDetail(ContentField, setContent)) return false;
                             break;
                         case nameof(JSON_SpecialField):
-                            SetSpecialField(ContentField, setContent);
+                            if (!SetSpecialField(ContentField, setContent)) return false;
                             break;
                     }
 
@@ -833,7 +833,8 @@ namespace BOXRemodeler.Conversions.HL7ToJSON
                     }
                     catch
                     {
-                        newInhalt = Inhalt[..Inhalt.IndexOf(",")];
+                        int commaPos = Inhalt.IndexOf(",");
+                        newInhalt = commaPos >= 0 ? Inhalt[..commaPos] : Inhalt;
                     }
                     break;
                 case "ChgSexNtl":
@@ -848,8 +849,12 @@ namespace BOXRemodeler.Conversions.HL7ToJSON
                     }
                     break;
                 case "SPLIT":
-                    string[] old = functParam.Split('¿');
-                    newInhalt = Inhalt.Split(old[0])[int.Parse(old[1])];
+                    try
+                    {
+                        string[] old = functParam.Split('¿');
+                        newInhalt = Inhalt.Split(old[0])[int.Parse(old[1])];
+                    }
+                    catch { }
                     break;
                 case "ChkDringlichkeit":
                     try

@@ -111,7 +111,11 @@ internal class SebiaElpho
             {
                 CurvePoints.Add(new Point(0, 0));
                 var lines = graphicData.Split(";");
-                if (lines.Length != 3) return;
+                if (lines.Length != 3)
+                {
+                    _isValid = false;
+                    return;
+                }
                 foreach (var item in lines[1].TrimEnd('|').Split("|"))
                 {
                     try
@@ -134,7 +138,7 @@ internal class SebiaElpho
                 {
                     try
                     {
-                        MinPoints.Add(new Point(int.Parse(item.Split(",")[0]), int.Parse(item.Split(",")[0])));
+                        MinPoints.Add(new Point(int.Parse(item.Split(",")[0]), int.Parse(item.Split(",")[1])));
                     }
                     catch
                     {
@@ -179,7 +183,7 @@ internal class SebiaElpho
         }
 
         Bitmap renderImage = new Bitmap(_width, _height);
-        Graphics graphics = Graphics.FromImage(renderImage);
+        using Graphics graphics = Graphics.FromImage(renderImage);
         graphics.PageUnit = GraphicsUnit.Pixel;
         graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
         graphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -210,7 +214,7 @@ internal class SebiaElpho
             }
         }
 
-        var highLightPen = new Pen(Brushes.Gray, 2f);
+        using var highLightPen = new Pen(Brushes.Gray, 2f);
 
         try
         {
@@ -262,12 +266,13 @@ internal class SebiaElpho
         //numbering
         if (numberingList.Count > 0)
         {
+            using var numberFont = new Font("Courier New", 48, FontStyle.Bold);
             for (int zahl = 0; zahl < numberingList.Count; zahl++)
             {
-                graphics.DrawString((zahl + 1).ToString(), new Font("Courier New", 48, FontStyle.Bold), Brushes.DimGray,
+                graphics.DrawString((zahl + 1).ToString(), numberFont, Brushes.DimGray,
                     numberingList.ElementAt(zahl).Value.X - 15,
                     numberingList.ElementAt(zahl).Value.Y - graphics
-                        .MeasureString((zahl + 1).ToString(), new Font("Courier New", 48, FontStyle.Bold)).Height - 10);
+                        .MeasureString((zahl + 1).ToString(), numberFont).Height - 10);
             }
         }
 
@@ -293,7 +298,7 @@ internal class SebiaElpho
 
     internal byte[]? GetSebiaElpho()
     {
-        var renderImage = GetSebiaElphoImg();
+        using var renderImage = GetSebiaElphoImg();
 
         if (renderImage == null)
         {

@@ -12,7 +12,7 @@ internal static class StringExtensions
 
     internal static bool EndsWithNewLine(this string value, bool useEnvironmentNewLine = false)
     {
-        return value.EndsWith(useEnvironmentNewLine ? Environment.NewLine : "\n");
+        return value.EndsWith(useEnvironmentNewLine ? Environment.NewLine : "\n", StringComparison.Ordinal);
     }
 
     internal static IEnumerable<string> GetLines(this string value)

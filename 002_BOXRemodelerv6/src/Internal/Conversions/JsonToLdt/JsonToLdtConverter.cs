@@ -228,8 +228,9 @@ internal class JsonToLdtConverter
             
             return retVal.CleanupNewlines();
         }
-        catch
+        catch (Exception e)
         {
+            _logger?.LogError(e, "LDT segment {segmentType} of job {job} could not be converted", segmentType, jFull.Id);
             return string.Empty;
         }
     }
@@ -597,7 +598,7 @@ internal class JsonToLdtConverter
             {
                 // Kostenträger
                 if (rowConversion.LDTChkFields.Any(static (string x) => x.Contains("acc_"))  && 
-                    (val == null || string.IsNullOrEmpty((string)val)))
+                    (val == null || string.IsNullOrEmpty(val.ToString())))
                 {
                     if (state.SingleContent.scont_accounting == null)
                     {
@@ -612,7 +613,7 @@ internal class JsonToLdtConverter
                         }
                     }
                 } 
-                else if ((val == null || string.IsNullOrEmpty((string) val))
+                else if ((val == null || string.IsNullOrEmpty(val.ToString()))
                          || (val is string s && s == "!!IGNORERESULT!!" && _isLdt3Export))
                 {
                     if (rowConversion.LDTChkAll)

@@ -7,6 +7,7 @@ using BOXBasics.ConversionDefinition.Conversion_datadetail;
 using BOXBasics.JSONDefinition.JSON_datadetail;
 using BOXBasics.SubLabs;
 using BOXRemodeler.Conversions.SharedFunctions;
+using BOXRemodelerv6.Internal.Conversions.JsonToHl7.UserFunctions.GetPdf;
 using GraphQL;
 using JSON_enums = BOXBasics.JSONDefinition.JSON_enums;
 using Conversion_enums = BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums;
@@ -35,25 +36,25 @@ public class JSONToHL7_convert
         var ret = "";
         var retDef = fileDef;
 
-        retDef = retDef.Replace("[AufID]", jFull.full_maindetail.main_AuftragsID);
+        retDef = retDef.Replace("[AufID]", WriteFile.FileNamePart(jFull.full_maindetail.main_AuftragsID));
         retDef = retDef.Replace("[AufDate]", jFull.full_maindetail.main_aufDate is null ? "" : jFull.full_maindetail.main_aufDate.Value.ToString("yyyyMMdd"));
         retDef = retDef.Replace("[AufDateREV]", jFull.full_maindetail.main_aufDate is null ? "" : jFull.full_maindetail.main_aufDate.Value.ToString("ddMMyyyy"));
         retDef = retDef.Replace("[BefDate]", jFull.full_maindetail.main_befDate is null ? "" : jFull.full_maindetail.main_befDate.Value.ToString("yyyyMMdd"));
         retDef = retDef.Replace("[BefDateREV]", jFull.full_maindetail.main_befDate is null ? "" : jFull.full_maindetail.main_befDate.Value.ToString("ddMMyyyy"));
-        retDef = retDef.Replace("[PatLastName]", jFull.full_maindetail.main_patient.pat_lastname ?? "");
-        retDef = retDef.Replace("[PatFirstName]", jFull.full_maindetail.main_patient.pat_firstname ?? "");
-        retDef = retDef.Replace("[PatID]", jFull.full_maindetail.main_patient.pat_CustPatID ?? "");
-        retDef = retDef.Replace("[PatID2]", jFull.full_maindetail.main_patient.pat_CustPatID2 ?? "");
+        retDef = retDef.Replace("[PatLastName]", WriteFile.FileNamePart(jFull.full_maindetail.main_patient.pat_lastname));
+        retDef = retDef.Replace("[PatFirstName]", WriteFile.FileNamePart(jFull.full_maindetail.main_patient.pat_firstname));
+        retDef = retDef.Replace("[PatID]", WriteFile.FileNamePart(jFull.full_maindetail.main_patient.pat_CustPatID));
+        retDef = retDef.Replace("[PatID2]", WriteFile.FileNamePart(jFull.full_maindetail.main_patient.pat_CustPatID2));
         retDef = retDef.Replace("[DT]", DateTime.Now.ToString("yyyyMMddHHmmss"));
         retDef = retDef.Replace("[DTREV]", DateTime.Now.ToString("ddMMyyyyHHmmss"));
         retDef = retDef.Replace("[Date]", DateTime.Now.ToString("yyyyMMdd"));
         retDef = retDef.Replace("[DateREV]", DateTime.Now.ToString("ddMMyyyy"));
         retDef = retDef.Replace("[DTUNIX]", DateTimeOffset.Now.ToUnixTimeSeconds().ToString());
-        retDef = retDef.Replace("[CustID]", jFull.full_maindetail.main_customer.cust_ID);
-        retDef = retDef.Replace("[StatID]", jFull.full_maindetail.main_customer.cust_statID);
-        retDef = retDef.Replace("[CustName]", jFull.full_maindetail.main_customer.cust_name);
-        retDef = retDef.Replace("[StatName]", jFull.full_maindetail.main_customer.cust_statname);
-        retDef = retDef.Replace("[SubLab]", jFull.full_maindetail.main_OriginSubID);
+        retDef = retDef.Replace("[CustID]", WriteFile.FileNamePart(jFull.full_maindetail.main_customer.cust_ID));
+        retDef = retDef.Replace("[StatID]", WriteFile.FileNamePart(jFull.full_maindetail.main_customer.cust_statID));
+        retDef = retDef.Replace("[CustName]", WriteFile.FileNamePart(jFull.full_maindetail.main_customer.cust_name));
+        retDef = retDef.Replace("[StatName]", WriteFile.FileNamePart(jFull.full_maindetail.main_customer.cust_statname));
+        retDef = retDef.Replace("[SubLab]", WriteFile.FileNamePart(jFull.full_maindetail.main_OriginSubID));
 
         if (retDef.Contains("[LabType]") && retDef.Contains("[/LabType]"))
         {
@@ -609,7 +610,7 @@ public class JSONToHL7_convert
                             var pdfFilePath = GetFileDefinition(jCont, _writePath,
                                 constrCont.HL7Content.Split("$")[1]);
                             using MemoryStream stream = new(PdfFileData);
-                            FileStream fileStream = new(pdfFilePath, FileMode.Create, FileAccess.Write);
+                            using FileStream fileStream = new(pdfFilePath, FileMode.Create, FileAccess.Write);
                             stream.WriteTo(fileStream);
                             fileStream.Close();
                             stream.Close();
@@ -654,7 +655,7 @@ public class JSONToHL7_convert
                     foreach (var nullCheck in constrCont.HL7ChkFields.Select(snglBed =>
                                  getContent(jCont, jSngl, jSample, snglBed, jAccount, jPathogen,
                                      jAntibiotic)))
-                        if (nullCheck == null || string.IsNullOrEmpty((string)nullCheck))
+                        if (nullCheck == null || string.IsNullOrEmpty(nullCheck.ToString()))
                         {
                             if (constrCont.HL7ChkAll) returnS = "";
                         }

@@ -410,7 +410,7 @@ namespace BOXRemodeler.Conversions
 						{
 							try
 							{
-								string retCont = (string)GetContent(jCont, null, null, jContField, jPathogen, jAntibiotic);
+								string retCont = (string)GetContent(jCont, null, null, jContField.Split("^")[1], jPathogen, jAntibiotic);
 
 								return retCont;
 							}
@@ -1044,7 +1044,7 @@ namespace BOXRemodeler.Conversions
 								GetContent(jCont, jSngl, jSample, snglBed, jPathogen, jAntibiotic)))
 							{
 								// just check sample accounting for these linebeds
-								if (constrCont.LDTChkFields.Any(x => x.Contains("acc_")) && (completeDetail == null || string.IsNullOrEmpty((string?)completeDetail)))
+								if (constrCont.LDTChkFields.Any(x => x.Contains("acc_")) && (completeDetail == null || string.IsNullOrEmpty(completeDetail.ToString())))
 								{
 									if (jSngl.scont_accounting == null)
 									{
@@ -1058,7 +1058,7 @@ namespace BOXRemodeler.Conversions
 								}
 								else
 								{
-									if (completeDetail == null || string.IsNullOrEmpty((string?)completeDetail) || ((object)completeDetail == (object)"!!IGNORERESULT!!" && _isLdt3Export))
+									if (completeDetail == null || string.IsNullOrEmpty(completeDetail.ToString()) || ((object)completeDetail == (object)"!!IGNORERESULT!!" && _isLdt3Export))
 									{
 										if (!constrCont.LDTChkAll) continue;
 
@@ -1140,7 +1140,7 @@ namespace BOXRemodeler.Conversions
 					List<LDTRow> retRes = new List<LDTRow>();
 					foreach (string sngLine in sngLIA)
 					{
-						if (isMIBI)
+						if (isMIBI && _mibiFieldReplace != null)
 						{
 							string mibiLDTField = constrCont.LDTField;
 
@@ -1162,7 +1162,7 @@ namespace BOXRemodeler.Conversions
 				catch
 				{
 				}
-				return null;
+				return new List<LDTRow>();
 			}
 
 			private static string? ApplyRules(JSON_datadetail.JSON_snglcontent? jSngl, ConversionLDT_snglData constrCont, string? hstri)

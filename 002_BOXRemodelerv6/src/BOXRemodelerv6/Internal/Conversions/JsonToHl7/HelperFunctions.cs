@@ -81,7 +81,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
                 var b = false;
                 foreach (var f in conversion.HL7ChkFields.Select(state.GetContent))
                 {
-                    if (f == null || string.IsNullOrEmpty((string)f))
+                    if (f == null || string.IsNullOrEmpty(f.ToString()))
                     {
                         if (conversion.HL7ChkAll)
                         {

@@ -45,7 +45,7 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
                         using StreamReader objReader = new StreamReader(tmpObj);
                         tempData = objReader.ReadToEnd();
                     }
-                    catch { }
+                    catch { return null; }
                     SebiaElpho clabElpho = new(tempData, ElphoType.ClabStandard);
                     return clabElpho.GetSebiaElpho();
 

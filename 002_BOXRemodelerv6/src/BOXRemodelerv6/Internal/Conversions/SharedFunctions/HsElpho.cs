@@ -110,7 +110,7 @@ namespace BOXRemodelerv6.Internal.Conversions.SharedFunctions
         using System.IO.MemoryStream ms  =  new System.IO.MemoryStream() ;
        
         image?.Save(ms, format ?? ImageFormat.Png);
-       return ms.GetBuffer ();
+       return ms.ToArray ();
         }
 
 

@@ -55,7 +55,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt.Helper
         
         internal static int GetAllLength(string input)
         {
-            var rows = AsWritten(input).Split(Environment.NewLine);
+            var rows = AsWritten(input).Split('\n');
             var length = 0;
             foreach (var row in rows)
             {

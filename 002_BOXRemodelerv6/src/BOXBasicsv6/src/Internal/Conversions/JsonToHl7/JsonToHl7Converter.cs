@@ -533,8 +533,9 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7
                     !conversion.HL7ContentInfo.StartsWith("MAXLEN^")) return segmentData;
                 return _blockState.PrepareSplit(segmentData, conversion);
             }
-            catch
+            catch (Exception e)
             {
+                _logger?.LogError(e, "HL7 field {field} of job {job} could not be converted", conversion.HL7Content, state.Fulldata.Id);
                 return null;
             }
         }

@@ -47,6 +47,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt
                 { "JSON_SpecialField",Fulldata.full_specialField},
                 { "JSON_pathogens",Pathogen},
                 { "JSON_antibiotics",Antibiotic},
+                { "JSON_accounting", Accounting},
 
                 { "full_maindetail", Fulldata.full_maindetail },
                 { "main_customer", Fulldata.full_maindetail?.main_customer},
@@ -58,6 +59,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt
                 { "full_specialField",Fulldata.full_specialField},
                 { "full_pathogens",Pathogen},
                 { "patho_antibiotics",Antibiotic},
+                { "full_accounting", Accounting},
             };
 
                 if (allDayFieldDict.TryGetValue(parts[0], out var allDayFieldObj))
@@ -113,7 +115,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt
 
             if (factor != null)
             {
-                float.TryParse(oldContent, out var oldFloat);
+                float.TryParse(oldContent, NumberStyles.Float, CultureInfo.InvariantCulture, out var oldFloat);
                 if (oldFloat != 0)
                 {
                     newContent = (oldFloat * factor.Value).ToString("N" + (newContent == "" ? "0" : newContent));
@@ -213,8 +215,14 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt
                         newText = (string)newText;
                     }
 
-                    Fulldata.full_maindetail.main_customer!.GetType().GetProperty(parts[1])!.SetValue(Fulldata.full_maindetail.main_customer, newText);
-                    success = true;
+                    try
+                    {
+                        Fulldata.full_maindetail.main_customer!.GetType().GetProperty(parts[1])!.SetValue(Fulldata.full_maindetail.main_customer, newText);
+                        success = true;
+                    }
+                    catch
+                    {
+                    }
                     break;
                 case "JSON_patient":
                     try
@@ -225,8 +233,14 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt
                     {
                         newText = (string)newText;
                     }
-                    Fulldata.full_maindetail.main_patient!.GetType().GetProperty(parts[1])!.SetValue(Fulldata.full_maindetail.main_patient, newText);
-                    success = true;
+                    try
+                    {
+                        Fulldata.full_maindetail.main_patient!.GetType().GetProperty(parts[1])!.SetValue(Fulldata.full_maindetail.main_patient, newText);
+                        success = true;
+                    }
+                    catch
+                    {
+                    }
                     break;
                 case "JSON_samples":
                     if (Sample is not null)
@@ -244,8 +258,14 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt
                                 {
                                     newText = (string)newText;
                                 }
-                                Fulldata.full_samples[i].GetType().GetProperty(parts[1])!.SetValue(Fulldata.full_samples[i], newText);
-                                success = true;
+                                try
+                                {
+                                    Fulldata.full_samples[i].GetType().GetProperty(parts[1])!.SetValue(Fulldata.full_samples[i], newText);
+                                    success = true;
+                                }
+                                catch
+                                {
+                                }
                                 break;
                             }
                         }
@@ -312,8 +332,14 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToLdt
                                 {
                                     newText = (string)newText;
                                 }
-                                Fulldata.full_accounting[i].GetType().GetProperty(parts[1])!.SetValue(Fulldata.full_accounting[i], newText);
-                                success = true;
+                                try
+                                {
+                                    Fulldata.full_accounting[i].GetType().GetProperty(parts[1])!.SetValue(Fulldata.full_accounting[i], newText);
+                                    success = true;
+                                }
+                                catch
+                                {
+                                }
                                 break;
                             }
                         }

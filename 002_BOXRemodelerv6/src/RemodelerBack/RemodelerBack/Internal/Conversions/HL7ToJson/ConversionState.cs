@@ -150,13 +150,13 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                 switch (objectField)
                 {
                     case "JSON_maindetail": //Anforderungsdaten
-                        SetMainDetail(activeField, setContent, originId);
+                        if (!SetMainDetail(activeField, setContent, originId)) return false;
                         break;
                     case "JSON_patient":
-                        SetPatientDetail(activeField, setContent);
+                        if (!SetPatientDetail(activeField, setContent)) return false;
                         break;
                     case "JSON_customer":
-                        SetCustomerDetail(activeField, setContent);
+                        if (!SetCustomerDetail(activeField, setContent)) return false;
                         break;
                     case "JSON_samples":
                         _jSamples ??= new List<JSON_samples>();
@@ -172,7 +172,7 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                                 _jSample = new JSON_samples();
                             }
                         }
-                        SetSampleDetail(activeField, setContent);
+                        if (!SetSampleDetail(activeField, setContent)) return false;
                         break;
                     case "JSON_snglcontent":
                         _jSingleContents ??= new List<JSON_snglcontent>();
@@ -243,10 +243,10 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
                                 }
                             }
                         }
-                        SetContentDetail(activeField, setContent);
+                        if (!SetContentDetail(activeField, setContent)) return false;
                         break;
                     case "JSON_SpecialField":
-                        SetSpecialField(activeField, setContent);
+                        if (!SetSpecialField(activeField, setContent)) return false;
                         break;
                 }
 

@@ -41,8 +41,8 @@ internal class WriteFile : IUserFunction
 
     private void WriteFileToDisk(string filename)
     {
-        var stream = new MemoryStream(_pdfFileData!);
-        FileStream fileStream = new(filename, FileMode.Create, FileAccess.Write);
+        using var stream = new MemoryStream(_pdfFileData!);
+        using FileStream fileStream = new(filename, FileMode.Create, FileAccess.Write);
         stream.WriteTo(fileStream);
 
         fileStream.Close();
@@ -179,7 +179,7 @@ internal class WriteFile : IUserFunction
         return retStr;
     }
 
-    private static string FileNamePart(string? value)
+    internal static string FileNamePart(string? value)
     {
         if (string.IsNullOrEmpty(value)) return "";
         var invalid = Path.GetInvalidFileNameChars();

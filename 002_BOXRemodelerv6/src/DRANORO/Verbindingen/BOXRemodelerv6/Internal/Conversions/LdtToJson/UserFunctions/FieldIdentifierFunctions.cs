@@ -21,7 +21,7 @@ namespace BOXRemodelerv6.Internal.Conversions.LdtToJson.UserFunctions
 
             foreach (var editedObject in editedObjects)
             {
-                if (editedObject.Length > 0 && fi.Length > 0 && Regex.IsMatch(editedObject, fi))
+                if (editedObject.Length > 0 && fi.Length > 0 && Regex.IsMatch(editedObject, "^" + fi + "$"))
                 {
                     return newPath;
                 }
