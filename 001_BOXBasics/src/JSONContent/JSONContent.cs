@@ -774,7 +774,7 @@ namespace BOXBasics.JSONContent
 
 
             var fieldsNew = newContent?.Split(".");
-            var content = (object)null;
+            object content = null;
             if (fieldsNew != null ? fieldsNew.Length == 2 : false)
             {
                 content = getContent(jCont, jSngl, jSample, jAcc, newContent).ToString();
