@@ -35,7 +35,7 @@ internal class ConversionState
     private JSON_datadetail.JSON_pathogens _jPathogen;
     private JSON_datadetail.JSON_antibiotics _jAntibiotic;
     private List<JSON_datadetail.JSON_protocol> _jProtocol = [];
-    private (int, bool) _testCounter;
+    private (int FieldCount, bool IsAdded) _testCounter;
     private List<JSONContent> _jsonContents;
     private ElphoItem _elphoItem;
 
@@ -143,7 +143,7 @@ internal class ConversionState
                         _jAccounting = null;
                     }
 
-                    if (!_testCounter.Item2 && _jSingleContent != null)
+                    if (!_testCounter.IsAdded && _jSingleContent != null)
                     {
                         if (!string.IsNullOrEmpty(_jSingleContent.scont_krzl) && !string.IsNullOrEmpty(_jSingleContent.scont_clrName))
                         {
@@ -182,10 +182,7 @@ internal class ConversionState
                         }
                     }
 
-                    if (setContSingle.scont_Image == null)
-                    {
-                    }
-                    else
+                    if (setContSingle.scont_Image != null)
                     {
                         try
                         {
@@ -325,7 +322,7 @@ internal class ConversionState
     internal bool SetLdtContent(string jsonPath, object setContent, string specialField, string originId, IUserFunction userFunction)
     {
         DoLastLdtRowWork(jsonPath, setContent, specialField, originId);
-        _testCounter.Item1++;
+        _testCounter.FieldCount++;
 
         try
         {
@@ -521,7 +518,7 @@ internal class ConversionState
                     _jAccounting = null;
                 }
 
-                if (!_testCounter.Item2 && _jSingleContent != null)
+                if (!_testCounter.IsAdded && _jSingleContent != null)
                 {
                     if (!string.IsNullOrEmpty(_jSingleContent.scont_krzl) && !string.IsNullOrEmpty(_jSingleContent.scont_clrName))
                     {
@@ -592,7 +589,7 @@ internal class ConversionState
                             {
                                 try
                                 {
-                                    serContent = serContent.ToString().Replace("[", "").Replace("]", "");
+                                    serContent = serContent.Replace("[", "").Replace("]", "");
                                     var graphicsService = new GraphicConversion();
                                     var pngData = graphicsService.GetImageStream(GraphicType.MolisStandard, serContent);
                                     serContent = Convert.ToBase64String(pngData);
@@ -625,7 +622,6 @@ internal class ConversionState
                             {
                                 try
                                 {
-                                    serContent = serContent.ToString();
                                     var graphicsService = new GraphicConversion();
                                     var pngData = graphicsService.GetImageStream(GraphicType.HuSStandard, serContent);
                                     if (pngData == null)
@@ -689,10 +685,10 @@ internal class ConversionState
 
         _ = SetContentDetail(contentField, setContent);
 
-        if (!_testCounter.Item2 & _testCounter.Item1 > 4 && _jSingleContent != null)
+        if (!_testCounter.IsAdded & _testCounter.FieldCount > 4 && _jSingleContent != null)
         {
             _jSingleContents.Add(_jSingleContent);
-            _testCounter.Item2 = true;
+            _testCounter.IsAdded = true;
         }
     }
 
@@ -814,8 +810,8 @@ internal class ConversionState
     /// </summary>
     private void ResetTestCounter()
     {
-        _testCounter.Item1 = 0;
-        _testCounter.Item2 = false;
+        _testCounter.FieldCount = 0;
+        _testCounter.IsAdded = false;
     }
 
     /// <summary>

@@ -186,7 +186,7 @@ namespace BOXRemodelerv6.Internal.Conversions.LdtToJson
                     }
                 }
 
-                string GetLevelPath([System.Runtime.InteropServices.Optional][System.Runtime.InteropServices.DefaultParameterValue("")] string separator)
+                string GetLevelPath(string separator = "")
                 {
                     return isLdt3 && levelPath.Any() ? string.Join(separator, levelPath) + "_" : "";
                 }
