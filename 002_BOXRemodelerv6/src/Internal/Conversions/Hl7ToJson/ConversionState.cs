@@ -133,7 +133,7 @@ namespace BOXRemodelerv6.Internal.Conversions.Hl7ToJson
             t.prot_inSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt");
             t.prot_outSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt");
             t.prot_type = protocolTypes.INPUT;
-            t.prot_time = DateTime.Now; ;
+            t.prot_time = DateTime.Now;
             t.prot_info = "HL7 To JSON " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             prot.Add(t);
             content.SetProtData(prot);

@@ -576,7 +576,7 @@ internal class JsonToLdtConverter
                 {
                     "1" => 1011,
                     "2" => 437,
-                    "3" => 28591,
+                    "3" => Encoding.Latin1.CodePage,
                     "4" => 28605,
                     _ => _intFileEncrypt
                 };

@@ -216,12 +216,12 @@ internal class VaultToJsonConverter
         List<VaultBoxJsonPark> parkedReports = _dbRepository.GetVaultJsonPark(auftragsId).ToList();
         var updateReport = parkedReports.Any(c => c.PrbID == prbId);
 
-        var jsonNn = JsonConvert.SerializeObject(jCont.getFullData(true));
+        var reportJson = JsonConvert.SerializeObject(jCont.getFullData(true));
         var currentSample = jCont.getFullData(true).full_samples[0];
         List<SqlParameter> parkedParameters = new List<SqlParameter> {
             new SqlParameter("@PrbIndex",int.Parse(currentSample.sample_Index)),
             new SqlParameter("@BefState",befTyp),
-            new SqlParameter("@BefJSON",jsonNn)
+            new SqlParameter("@BefJSON",reportJson)
         };
 
         var combinedSamples = new List<JSON_samples>();

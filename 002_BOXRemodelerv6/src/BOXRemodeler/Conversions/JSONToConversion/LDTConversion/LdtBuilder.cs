@@ -31,6 +31,6 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             }
         }
 
-        private readonly Encoding _encoding = Encoding.GetEncoding(28591); // iso-8859-1 aka latin-1
+        private readonly Encoding _encoding = Encoding.Latin1; // iso-8859-1 aka latin-1
     }
 }

@@ -12,8 +12,8 @@ internal class Encoding : IUserFunction
             switch
             {
                 "ASCII" => System.Text.Encoding.ASCII.CodePage,
-                "8859/1" => 28591,
-                "049" => 28591,
+                "8859/1" => System.Text.Encoding.Latin1.CodePage,
+                "049" => System.Text.Encoding.Latin1.CodePage,
                 "8859/2" => 28592,
                 "8859/3" => 28593,
                 "8859/4" => 28594,
@@ -33,7 +33,7 @@ internal class Encoding : IUserFunction
                 "BIG-5" => 950,
                 "UNICODE" => System.Text.Encoding.Unicode.CodePage,
                 "UNICODE UTF-8" => System.Text.Encoding.UTF8.CodePage,
-                "UNICODE UTF-16" => 1200,
+                "UNICODE UTF-16" => System.Text.Encoding.Unicode.CodePage,
                 "UNICODE UTF-32" => System.Text.Encoding.UTF32.CodePage,
                 _ => System.Text.Encoding.Default.CodePage
             };
