@@ -4,7 +4,7 @@ namespace BOXRemodelerv6.Internal.Conversions.JsonToHl7;
 
 internal class KumulatedDatas
 {
-    public BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums.HL7RowTypes Hl7RowType;
+    public Conversion_enums.HL7RowTypes Hl7RowType;
 
     public List<ConversionHL7_RowData>? Hl7RowData;
 }
